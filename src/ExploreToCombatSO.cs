@@ -1,0 +1,22 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "Scriptable Objects/States/Explore to Combat SO")]
+public class ExploreToCombatSO : ScriptableObject
+{
+    private GameObject combatManager;
+
+    void OnEnable()
+    {
+        combatManager = GameObject.Find("Combat Manager");
+    }
+
+    public void EnableCombatScripts(GameObject marine)
+    {
+        marine.GetComponentInChildren<FindTargets>().enabled = true;
+    }
+
+    public void StartCombatManager()
+    {
+        combatManager.GetComponent<Combat_Manager>().enabled = true;
+    }
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Sends a tyranid to the order script whose exact order string matches; the strings must equal
+/// those stored in the tyranid's state.
+/// </summary>
+public class OrdersSort : MonoBehaviour
+{
+    [SerializeField] GameObject lowArmorAttack;
+    [SerializeField] GameObject carnifexPen;
+    [SerializeField] GameObject assassinate;
+    [SerializeField] GameObject aloneInTheDark;
+
+    public void SortTheOrders(GameObject tyranid, string orders)
+    {
+        switch (orders)
+        {
+            case "Low Armor Attack":
+                lowArmorAttack.GetComponent<LowArmorAttack>().GrindHimDown(tyranid);
+                break;
+            case "Carnifex Pen":
+                carnifexPen.GetComponent<CarnifexPen>().MovementUpdate(tyranid);
+                break;
+            case "Assassinate":
+                assassinate.GetComponent<Assassinate>().DestroyTheWretch(tyranid);
+                break;
+            case "Alone in the Dark":
+                aloneInTheDark.GetComponent<AloneInTheDark>().Alone(tyranid);
+                break;
+            // An unknown order still resumes the combat loop, otherwise the tyranid's coroutine
+            // would wait forever on resumeLoop.
+            default:
+                Debug.Log("No such order: " + orders);
+                tyranid.GetComponentInChildren<NonSynapse_Behavior>().ResumeCombatLoop();
+                break;
+        }
+    }
+}

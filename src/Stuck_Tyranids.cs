@@ -1,0 +1,6 @@
+using UnityEngine;
+using Pathfinding;
+
+public class Stuck_Tyranids : MonoBehaviour
+{
+}

@@ -298,6 +298,7 @@ public class Combat_Manager : MonoBehaviour
         return Random.Range(1, 21);
     }
 
+    public const int NORMAL_HIT = 1, MISS = 2, CRIT_HIT = 3, CRIT_MISS = 4;
     /// <summary>
     /// Returns 1 for hit, 2 for miss, 3 for critical and 4 for critical failure. Checks run in
     /// order, so with minHit 1 and crit 20 a roll of 1 returns hit.

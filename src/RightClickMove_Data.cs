@@ -27,7 +27,7 @@ public class MovementEventData
     public float angle;
 
     /// <summary>
-    /// RightClickMove_GE_Listener never sets this field, so it holds whatever the raiser put in it.
+    /// Set by each RightClickMove_GE_Listener to its own object just before its response runs.
     /// </summary>
     [HideInInspector]
     public GameObject listener;

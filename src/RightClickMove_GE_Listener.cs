@@ -16,6 +16,8 @@ public class RightClickMove_GE_Listener : MonoBehaviour
     /// This field is not read here; OnEventRaised uses the parameter with the same name.
     /// </summary>
     public MovementEventData movedata; 
+    [SerializeField]
+    private GameObject listener;
 
     //Automatically called when an object becomes enabled and active.
     private void OnEnable()
@@ -32,11 +34,14 @@ public class RightClickMove_GE_Listener : MonoBehaviour
     }
 
      /// <summary>
-     /// Unlike the click listeners, this one does not set the data's listener field before invoking
-     /// the response.
+     /// Like the click listeners, this one stamps its own object as the data's listener before
+     /// invoking the response.
      /// </summary>
      public void OnEventRaised(MovementEventData movedata)
     {
+        // Every listener is handed the same data object, so this field holds whichever listener
+        // wrote it last.
+        movedata.listener = listener;
         moveResponse.Invoke(movedata);
     }
 }

@@ -1,0 +1,30 @@
+// Stand-in for UnityEngine.EventSystems (Unity UI package): pointer handler interfaces, PointerEventData, EventSystem.
+// play/ sends the pointer messages itself; EventSystem only keeps `current`.
+namespace UnityEngine.EventSystems
+{
+    public interface IEventSystemHandler { }
+    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+
+    public class PointerEventData
+    {
+        public enum InputButton { Left, Right, Middle }
+
+        public InputButton button;
+        public PointerEventData(EventSystem eventSystem) { }
+    }
+
+    public class EventSystem : MonoBehaviour
+    {
+        public static EventSystem current { get; set; }
+
+        void OnEnable() => current = this;
+
+        void OnDisable()
+        {
+            if (current == this)
+                current = null;
+        }
+    }
+}

@@ -5,11 +5,9 @@ using UnityEngine;
 /// </summary>
 public class DragImage : MonoBehaviour
 {
-    // The anchored y of profile slots 1 to 5, as UIElementCoordinatesSO places them.
-    private static readonly float[] homeBases = { -1.045f, -3.202f, -5.359f, -7.516f, -9.673f };
-
     [SerializeField] private GameObject marine;
     [SerializeField] private int slotNum;
+    [SerializeField] private UIElementCoordinatesSO coordinates;
 
     //SpawnProfiles
     public void SetReferences(GameObject marine, int slotNum) {
@@ -18,9 +16,9 @@ public class DragImage : MonoBehaviour
     }
 
     /// <summary>
-    /// Only slots 1 to 5 exist; any other slot throws.
+    /// The anchored y where SpawnProfiles places a portrait of this slot.
     /// </summary>
     public float HomeBase(int slotNum) {
-        return homeBases[slotNum - 1];
+        return coordinates.GetCoordinates(slotNum).y;
     }
 }

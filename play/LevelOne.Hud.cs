@@ -179,7 +179,7 @@ public static partial class LevelOne
         }
         GameObject portrait = p.transform.GetChild(4).gameObject;
         HudImage(HudNode("Blood", portrait, 0, 0, 1.8f, 1.3f), "blood");
-        portrait.AddComponent<DragImage>();
+        Add<DragImage>(portrait);
         HudText("Armor", p.transform.GetChild(5).gameObject, 0.6f, -0.7f, 0.5f, 0.3f);
         return p;
     }

@@ -18,6 +18,7 @@ public static partial class LevelOne
         Add<AstarPath>(render);
         Add<SceneLoad_GE_Listener>(render).loadingResponse.AddListener(Add<ScanPathfindingGraph>(render).ScanGraphAtStartUp);
         Part(render, "Cargo Bay FOW", Vector2.zero);
+        Scenery(render);
         FOW_BuilderSO fow = Asset<FOW_BuilderSO>();
         GameObject fog = SpritePrefab("Fog", Color.black);
         fog.AddComponent<BoxCollider2D>().isTrigger = true;

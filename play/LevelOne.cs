@@ -36,7 +36,7 @@ public static partial class LevelOne
         Kit.Set(load, "musicPlayer", MusicPlayer());
         Kit.Set(load, "marineSpawner", MarineSpawner());
         Kit.Set(load, "effectSpawner", GameObject.CreatePrefab("Effect Spawner"));
-        Kit.Set(load, "dialogueManager", GameObject.CreatePrefab("Dialogue Manager"));
+        Kit.Set(load, "dialogueManager", DialogueManagerPrefab());
         Kit.Set(load, "encounterManager", EncounterManager());
 
         // The assets load after the root's Awake has spawned the managers: ExploreToCombatSO and CombatToExploreSO

@@ -17,6 +17,7 @@ public static partial class LevelOne
         // Made first so it loads first: AttackSO, IdleSO and MovingSO copy its tables in their OnEnable.
         Kit.Asset<AnimationSO>();
         BuildCamera();
+        BuildMove();
         BuildHud();
         BuildMarines();
 

@@ -54,4 +54,10 @@ public class GameHandler_Setup : MonoBehaviour
             orthoSize += 10f;
         }
     }
+
+    //CenterOnMarine_GE_Listener
+    public void CenterOnMarine(Vector3 marinePos)
+    {
+        cameraPosition = marinePos;
+    }
 }

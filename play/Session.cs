@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -20,6 +21,8 @@ public partial class Session
     private bool running = true;
     private int heard;
     private GameObject hovered;
+    // Every text set so far, and whether it was shown (its object active) when last seen.
+    private readonly Dictionary<TMP_Text, bool> texts = new Dictionary<TMP_Text, bool>();
 
     public Session(TextWriter output)
     {
@@ -87,7 +90,7 @@ public partial class Session
                 {
                     foreach (IPointerExitHandler h in On<IPointerExitHandler>(hovered))
                     {
-                        h.OnPointerExit(Pointer());
+                        Safe(() => h.OnPointerExit(Pointer()));
                     }
                 }
                 hovered = null;
@@ -100,7 +103,7 @@ public partial class Session
                     output.WriteLine("no button " + rest);
                     break;
                 }
-                button.onClick.Invoke();
+                Safe(button.onClick.Invoke);
                 Frames(Settle);
                 break;
             case "wait" when n.Length == 1 && !float.IsNaN(n[0]):
@@ -125,6 +128,13 @@ public partial class Session
         for (int i = 0; i < n; i++)
         {
             Engine.Step(FrameLength);
+            foreach (TMP_Text text in texts.Keys.ToArray())
+            {
+                if (text.gameObject.activeInHierarchy != texts[text])
+                {
+                    ShowText(text);
+                }
+            }
         }
     }
 
@@ -135,7 +145,7 @@ public partial class Session
 
     private void ShowText(TMP_Text text)
     {
-        if (text.gameObject.activeInHierarchy)
+        if (texts[text] = text.gameObject.activeInHierarchy)
         {
             output.WriteLine("text " + text.gameObject.name + ": " + Flat(text.text));
         }
@@ -166,7 +176,38 @@ public partial class Session
         Input.SetMouseButton(button, true);
         Frames(1);
         Input.SetMouseButton(button, false);
+        if (button == 0)
+        {
+            PointerClick(new Vector3(x, y));
+        }
         Frames(1);
+    }
+
+    // Unity's EventSystem: a left click goes to the IPointerClickHandlers on shown HUD graphics under the pointer.
+    private void PointerClick(Vector3 at)
+    {
+        foreach (IPointerClickHandler h in GameObject.Find(Hud).GetComponentsInChildren<IPointerClickHandler>())
+        {
+            var r = (RectTransform)((Component)h).transform;
+            Vector3 d = at - r.position + new Vector3((r.pivot.x - 0.5f) * r.sizeDelta.x, (r.pivot.y - 0.5f) * r.sizeDelta.y);
+            if (r.GetComponent<Graphic>() is Graphic g && g.enabled && Math.Abs(d.x) <= r.sizeDelta.x / 2 && Math.Abs(d.y) <= r.sizeDelta.y / 2)
+            {
+                Safe(() => h.OnPointerClick(Pointer()));
+            }
+        }
+    }
+
+    // Like the engine's messages: an exception in a handler is logged and the run goes on.
+    private void Safe(Action call)
+    {
+        try
+        {
+            call();
+        }
+        catch (Exception e)
+        {
+            output.WriteLine($"log: Exception: {e.GetType().Name}: {e.Message} {e.StackTrace?.Split('\n')[0].Trim()}");
+        }
     }
 
     private void Drag(int button, float[] n)
@@ -203,7 +244,7 @@ public partial class Session
         }
         foreach (IPointerEnterHandler h in On<IPointerEnterHandler>(hovered))
         {
-            h.OnPointerEnter(Pointer());
+            Safe(() => h.OnPointerEnter(Pointer()));
         }
         Frames(Settle);
     }

@@ -20,6 +20,7 @@ public static partial class LevelOne
         BuildMove();
         BuildHud();
         BuildMarines();
+        BuildCharsheet();
 
         GameObject root = new GameObject("LevelOne_SceneLoad");
         root.SetActive(false);

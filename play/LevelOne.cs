@@ -19,6 +19,7 @@ public static partial class LevelOne
         BuildCamera();
         BuildHud();
         BuildMarines();
+        BuildPause();
 
         GameObject root = new GameObject("LevelOne_SceneLoad");
         root.SetActive(false);

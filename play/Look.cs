@@ -10,7 +10,7 @@ public partial class Session
 {
     private void Look(string name)
     {
-        output.WriteLine("game: " + (Flags(Kit.Asset<GameStatesSO>()) is string f && f != "" ? f : "-"));
+        output.WriteLine("game: " + (Flags(Kit.Asset<GameStatesSO>()) is string f && f != "" ? f : "-") + (Cursor.current != null ? ", cursor " + Cursor.current : ""));
         if (name != "")
         {
             GameObject go = GameObject.Find(name);

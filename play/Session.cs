@@ -91,6 +91,7 @@ public partial class Session
                     }
                 }
                 hovered = null;
+                Input.SetMousePosition(new Vector3(-100, -100, 0));
                 Frames(Settle);
                 break;
             case "button" when rest != "":
@@ -201,6 +202,7 @@ public partial class Session
             output.WriteLine("no object " + name);
             return;
         }
+        Mouse(hovered.transform.position.x, hovered.transform.position.y);
         foreach (IPointerEnterHandler h in On<IPointerEnterHandler>(hovered))
         {
             h.OnPointerEnter(Pointer());

@@ -131,7 +131,7 @@ public class HideUIElementsSO : ScriptableObject
             profile.transform.GetChild(i).GetComponent<Image>().enabled = false;
         }
         profile.transform.GetChild(4).gameObject.transform.GetChild(0).GetComponent<Image>().enabled = false;
-        profile.transform.GetChild(5).gameObject.GetComponentInChildren<TextMeshProUGUI>().enabled = false;
+        profile.transform.GetChild(5).gameObject.GetComponentInChildren<TextMeshProUGUI>(true).enabled = false;
 
         layer = LayerMask.NameToLayer("Ignore Raycast");
         profile.layer = layer;
@@ -149,7 +149,7 @@ public class HideUIElementsSO : ScriptableObject
         // The shroud is not simply re-enabled; it is shown only if the profile's owner is in the
         // withSanguinius list.
         DeathShroud(profile);
-        profile.transform.GetChild(5).gameObject.GetComponentInChildren<TextMeshProUGUI>().enabled = true;
+        profile.transform.GetChild(5).gameObject.GetComponentInChildren<TextMeshProUGUI>(true).enabled = true;
         layer = LayerMask.NameToLayer("UI");
         profile.layer = layer;
     }

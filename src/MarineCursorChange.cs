@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// OnMouseEnter and OnMouseOver do nothing. Leaving or destroying this marine sets the cursor to
+/// Entering this marine sets the cursor to narthecium. Leaving or destroying it sets the cursor to
 /// powerFist.
 /// </summary>
 public class MarineCursorChange : MonoBehaviour
@@ -13,6 +13,7 @@ public class MarineCursorChange : MonoBehaviour
     Vector2 powerFistHotSpot = new Vector2(20,5);
 
     void OnMouseEnter() {
+        Cursor.SetCursor(narthecium, nartheciumHotSpot, cursorMode);
     }
 
     void OnMouseOver() {

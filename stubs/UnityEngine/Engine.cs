@@ -41,6 +41,7 @@ namespace UnityEngine
             Time.Advance(deltaTime);
             RunStarts();
             Physics2D.SendContacts();
+            SendMouseEvents.DoSendMouseEvents();
             foreach (Component c in components.ToArray())
                 if (c.on && c is MonoBehaviour)
                 {

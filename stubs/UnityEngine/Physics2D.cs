@@ -22,7 +22,7 @@ namespace UnityEngine
     {
         internal static HashSet<(Collider2D, Collider2D)> pairs = new HashSet<(Collider2D, Collider2D)>();
 
-        static List<Collider2D> Active()
+        internal static List<Collider2D> Active()
         {
             var list = new List<Collider2D>();
             foreach (Component c in Engine.components)

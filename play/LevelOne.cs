@@ -21,6 +21,7 @@ public static partial class LevelOne
         BuildHud();
         BuildMarines();
         BuildCharsheet();
+        BuildPause();
 
         GameObject root = new GameObject("LevelOne_SceneLoad");
         root.SetActive(false);

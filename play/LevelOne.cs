@@ -18,6 +18,7 @@ public static partial class LevelOne
         Kit.Asset<AnimationSO>();
         BuildCamera();
         BuildHud();
+        BuildSelect();
         BuildMarines();
 
         GameObject root = new GameObject("LevelOne_SceneLoad");

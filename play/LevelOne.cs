@@ -19,6 +19,7 @@ public static partial class LevelOne
         BuildCamera();
         BuildMove();
         BuildHud();
+        BuildSelect();
         BuildMarines();
         BuildCharsheet();
         BuildPause();

@@ -39,17 +39,17 @@ public class MoveTests
         Assert.Null(GameObject.Find("Cernd_reticle"));
 
         session.Run("key q");
-        Mouse(-5, 5);
+        Mouse(8, 3);
         session.Frames(1);
         Input.SetMouseButton(1, true);
         session.Frames(1);
-        Mouse(-1, 9);
+        Mouse(12, 7);
         session.Wait(0.5f);
         GameObject[] slots = Enumerable.Range(1, 5).Select(k => GameObject.Find("Slot" + k + "_greenReticleRotate")).ToArray();
         Assert.All(slots, Assert.NotNull);
         Vector3 slot1 = slots[0].transform.position;
-        Assert.True(Vector2.Distance(new Vector2(-4, 5), slot1) > 0.5f, "the formation turned while held");
-        Assert.Equal(1f, Vector2.Distance(new Vector2(-5, 5), slot1), 2);
+        Assert.True(Vector2.Distance(new Vector2(9, 3), slot1) > 0.5f, "the formation turned while held");
+        Assert.Equal(1f, Vector2.Distance(new Vector2(8, 3), slot1), 2);
         Vector3[] targets = slots.Select(s => s.transform.position).ToArray();
         Input.SetMouseButton(1, false);
         session.Wait(6);

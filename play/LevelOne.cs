@@ -38,6 +38,7 @@ public static partial class LevelOne
         Kit.Set(load, "effectSpawner", GameObject.CreatePrefab("Effect Spawner"));
         Kit.Set(load, "dialogueManager", GameObject.CreatePrefab("Dialogue Manager"));
         Kit.Set(load, "encounterManager", EncounterManager());
+        BuildTyranids(load);
 
         // The assets load after the root's Awake has spawned the managers: ExploreToCombatSO and CombatToExploreSO
         // Find "Combat Manager" in their OnEnable, and Kit.LoadAll cannot hold two back. Nothing in that Awake reads

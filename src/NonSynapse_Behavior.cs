@@ -22,7 +22,6 @@ public class NonSynapse_Behavior : MonoBehaviour
     [SerializeField] ListSO tyranidList;             // reference to the tyranid list (TyranidList/GameObj.Scrpt.SO/UnitListSO)
     [SerializeField] ListSO withSanguinius;          // reference to list of marines with sanguinius (SanguiniusList/GameObj.Scrpt.SO/UnitListSO)
     [SerializeField] InitiativeTy initTy;            // reference to the initiativeTy
-    [SerializeField] GameObject combatManagerObj;    // reference to the combatManager object
     [SerializeField] ListSO grenadeTargetList;       // reference to grenadeTargetList
     [SerializeField] GameObject tyranid;             // reference to the tyranid gameObject
     [SerializeField] GameObject targetMarine;        // reference to the target Marine gameObject
@@ -53,7 +52,7 @@ public class NonSynapse_Behavior : MonoBehaviour
             type = bioform.GetBioformType();            // set the type reference
             tyranidList.TyranidAdd(tyranid, type);      // add tyranid to corresponding list
             tyCombat.SetWeaponStats(tyranid, type);     // set the weaponry information
-            combatManager = combatManagerObj.GetComponent<Combat_Manager>();        // get the component of combatManager
+            combatManager = Combat_Manager.Instance;    // the live combat manager
             animsTy = animMethods.GetComponent<Animation_Methods_Ty>();             // reference to animMethods attached script
             health = bioform.GetHealth();               // get health from bioform
             cooldown = bioform.GetCooldown();           // get cooldown from bioform

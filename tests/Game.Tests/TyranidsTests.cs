@@ -1,0 +1,40 @@
+using System.IO;
+using TMPro;
+using UnityEngine;
+using Xunit;
+
+public class TyranidsTests
+{
+    [Fact]
+    public void HormagauntAndWarriorAttackThenDieBackToThePoolAndTheLastEndsCombat()
+    {
+        Session session = new Session(TextWriter.Null);
+        session.Wait(8);
+        GameObject em = GameObject.Find("Encounter Manager");
+        CargoBayPool pool = em.GetComponent<CargoBayPool>();
+        pool.SpawnTyranid(3, em.transform.GetChild(2).gameObject);
+        pool.SpawnTyranid(1, em.transform.GetChild(2).gameObject);
+        GameObject warrior = GameObject.Find("Warrior_0"), hormagaunt = GameObject.Find("Hormagaunt_0");
+        session.Wait(12);
+
+        GameStatesSO states = Kit.Asset<GameStatesSO>();
+        Assert.True(states.GetCombat());
+        Assert.True(states.GetSynapse());
+        string log = GameObject.Find("Combat Log").GetComponent<TMP_Text>().text;
+        Assert.Contains("Warrior_0</color=#00b100>", log);
+        Assert.Contains("Hormagaunt_0</color=#00b100>", log);
+
+        DeathTyranid_GE death = Kit.Asset<DeathTyranid_GE>();
+        death.Raise(hormagaunt, 1);
+        session.Wait(2);
+        Assert.False(hormagaunt.activeSelf);
+        Assert.Empty(Kit.Asset<ListSO>("hormagaunts").gameObjectList);
+        Assert.Equal(new[] { warrior }, Kit.Asset<ListSO>("tyranidList").gameObjectList);
+        Assert.True(states.GetCombat());
+
+        death.Raise(warrior, 3);
+        session.Wait(2);
+        Assert.False(warrior.activeSelf);
+        Assert.True(states.GetExplore());
+    }
+}

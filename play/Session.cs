@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -23,6 +24,7 @@ public partial class Session
     private GameObject hovered;
     // Every text set so far, and whether it was shown (its object active) when last seen.
     private readonly Dictionary<TMP_Text, bool> texts = new Dictionary<TMP_Text, bool>();
+    private readonly Dictionary<TMP_Text, string> shown = new Dictionary<TMP_Text, string>();
 
     public Session(TextWriter output)
     {
@@ -148,7 +150,12 @@ public partial class Session
     {
         if (texts[text] = text.gameObject.activeInHierarchy)
         {
-            output.WriteLine("text " + text.gameObject.name + ": " + Flat(text.text));
+            // Rich-text tags are drawn, not shown; a text that grows (the combat log) prints only what it gained.
+            string now = Flat(Regex.Replace(text.text ?? "", "<[^>]*>", ""));
+            string before = shown.GetValueOrDefault(text, "");
+            shown[text] = now;
+            bool grew = before.Length > 0 && now.Length > before.Length && now.StartsWith(before);
+            output.WriteLine("text " + text.gameObject.name + ": " + (grew ? "+ " + now.Substring(before.Length).TrimStart(' ', '|') : now));
         }
     }
 

@@ -161,11 +161,6 @@ public static partial class LevelOne
             {
                 MarineClip(bodyAnim, kind + d + "_" + n, length, events);
             }
-            if (n == "Cernd")
-            {
-                MarineClip(bodyAnim, "Heal" + d, 1f, "SetHealingFalse", "IdleCall");
-                MarineClip(bodyAnim, "CollectGeneseed" + d, 1.5f, "CollectGeneseedSound", "SetCollectingFalse", "IdleCall");
-            }
         }
         MarineClip(bodyAnim, "Fall_" + n, 0.8f, "GetUpCall");
         MarineClip(bodyAnim, "GetUp_" + n, 0.6f, "IdleCall");
@@ -274,9 +269,7 @@ public static partial class LevelOne
 
         if (n == "Cernd")
         {
-            Narthecium narthecium = MarinePart<Narthecium>(root, ("whoAmI", whoAmI), ("marineStates", states));
-            MarinePart<HealingCernd_GE_Listener>(root).healingCerndResponse.AddListener(narthecium.StartHealing);
-            MarinePart<Geneseed_GE_Listener>(root).geneseedResponse.AddListener(narthecium.StartCollectingGeneseed);
+            BuildNarthecium(root, whoAmI, states, bodyAnim);
         }
         return root;
     }

@@ -40,8 +40,9 @@ public static partial class LevelOne
         Add<Pause_GE_Listener>(gsm).pauseResponse.AddListener(Asset<PauseGameSO>().OnPauseGame);
         TPK_Check tpk = Add<TPK_Check>(gsm);
         Kit.Set(tpk, "gameOver", gameOverPanel);
-        Add<DeathMarine_GE_Listener>(gsm).deathMarineResponse.AddListener(tpk, "TPKCheck", null);
-        Add<MarineDeathCleanUp>(gsm);
+        UnityEvent<GameObject> marineDied = Add<DeathMarine_GE_Listener>(gsm).deathMarineResponse;
+        marineDied.AddListener(tpk, "TPKCheck", null);
+        marineDied.AddListener(Add<MarineDeathCleanUp>(gsm), "MarineCleanUp", null);
         return gsm;
     }
 

@@ -23,6 +23,7 @@ public static partial class LevelOne
         BuildMarines();
         BuildCharsheet();
         BuildPause();
+        BuildDamage();
 
         GameObject root = new GameObject("LevelOne_SceneLoad");
         root.SetActive(false);

@@ -41,7 +41,9 @@ public class Taking_Damage : MonoBehaviour
     // Loop this iteration based on the weapon data
     public void TakeDamage(GameObject damagedTarget, int damageIterations)
     {
-        if (marine == damagedTarget)
+        // Only a marine still in the unit list: a hit on one already dead (a critical hit raises
+        // twice) would kill him again and toggle the game-over pause off.
+        if (marine == damagedTarget && unitList.gameObjectList.Contains(marine))
         {
             // A chest wound at level 3 adds one extra health loss to each hit.
             if(marineSO.chestWound == 3)

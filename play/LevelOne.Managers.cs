@@ -42,6 +42,8 @@ public static partial class LevelOne
         Kit.Set(tpk, "gameOver", gameOverPanel);
         UnityEvent<GameObject> marineDied = Add<DeathMarine_GE_Listener>(gsm).deathMarineResponse;
         marineDied.AddListener(tpk, "TPKCheck", null);
+        // A dead marine leaves the tyranids that targeted him to pick another.
+        marineDied.AddListener(Asset<TyranidCheckTarget_GE>(), "Raise", null);
         marineDied.AddListener(Add<MarineDeathCleanUp>(gsm), "MarineCleanUp", null);
         return gsm;
     }

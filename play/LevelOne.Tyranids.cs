@@ -109,6 +109,8 @@ public static partial class LevelOne
         MarinePart<WeaponCooldown_GE_Listener>(listeners).cooldownResponse.AddListener(nsb.WeaponCooldownEnd);
         MarinePart<GrenadeAttack_GE_Listener>(listeners).attackResponse.AddListener(nsb.GrenadeTargetCheck);
         MarinePart<GiveOrders_GE_Listener>(listeners).ordersResponse.AddListener(nsb.ResumeCombatLoop);
+        MarinePart<TyranidCheckTarget_GE_Listener>(listeners).checkResponse.AddListener(nsb.DoIHaveATarget);
+        MarinePart<AttackNearest_GE_Listener>(listeners).attackNearestResponse.AddListener(nsb.AttackNearestMarine);
         return root;
     }
 }

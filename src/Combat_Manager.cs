@@ -43,6 +43,7 @@ public class Combat_Manager : MonoBehaviour
     public NextAttacker_GE nextAttackerGE;
 
     public TakeTurn_GE takeTurn;    
+    public AttackNearest_GE attackNearest;
 
     public static Combat_Manager Instance { get; private set; }    
 
@@ -232,6 +233,11 @@ public class Combat_Manager : MonoBehaviour
             {
                 
                 ready = true;
+            }
+            // A tyranid whose target is gone picks the nearest marine for its next turn.
+            if(aliveCheck && !hasTarget && !tyranidDying)
+            {
+                attackNearest.Raise(myTurn);
             }
         }
 

@@ -22,8 +22,7 @@ public static partial class LevelOne
         GameObject fog = SpritePrefab("Fog", Color.black);
         fog.AddComponent<BoxCollider2D>().isTrigger = true;
         Kit.Set(fow, "fogOfWar", fog.AddComponent<FOW_SpriteBehavior>());
-        // FirstLevelLoad → fow.BuildFOW_LV1CargoBay waits for the stand-in's contact pass: its 7442 trigger tiles make
-        // Physics2D pair every collider with every other, about a second per frame.
+        BuildFow(render);
         return render;
     }
 

@@ -37,8 +37,8 @@ namespace UnityEngine
 
         internal static void AdvanceAll()
         {
-            foreach (Component c in Engine.components.ToArray())
-                if (c is Animator a && a.on)
+            for (int i = 0, n = Engine.Snapshot(out Component[] all); i < n; i++)
+                if (all[i] is Animator a && a.on)
                     a.Advance(Time.deltaTime);
         }
 

@@ -11,7 +11,7 @@ namespace UnityEngine
 
         public Rigidbody2D attachedRigidbody => gameObject.GetComponentInParent<Rigidbody2D>(true);
 
-        protected Vector2 Center
+        internal Vector2 Center
         {
             get
             {
@@ -20,6 +20,8 @@ namespace UnityEngine
             }
         }
 
+        // Half the size of the world bounding box.
+        internal abstract Vector2 Extent { get; }
         internal abstract bool Contains(Vector2 p);
         // Distance along a ray (unit direction) to where it enters the shape; 0 when it starts inside; -1 on a miss.
         internal abstract float RayEntry(Vector2 origin, Vector2 direction);
@@ -34,6 +36,8 @@ namespace UnityEngine
     public class BoxCollider2D : Collider2D
     {
         public Vector2 size = new Vector2(1, 1);
+
+        internal override Vector2 Extent => Half;
 
         Vector2 Half
         {
@@ -91,6 +95,8 @@ namespace UnityEngine
                 return radius * Math.Max(Math.Abs(s.x), Math.Abs(s.y));
             }
         }
+
+        internal override Vector2 Extent => new Vector2(WorldRadius, WorldRadius);
 
         internal override bool Contains(Vector2 p) => (p - Center).sqrMagnitude <= WorldRadius * WorldRadius;
 

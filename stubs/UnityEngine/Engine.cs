@@ -41,8 +41,8 @@ namespace UnityEngine
             Time.Advance(deltaTime);
             RunStarts();
             Physics2D.SendContacts();
-            foreach (Component c in components.ToArray())
-                if (c.on && c is MonoBehaviour)
+            for (int i = 0, n = Snapshot(out Component[] all); i < n; i++)
+                if (all[i].on && all[i] is MonoBehaviour c)
                 {
                     if (!c.started)
                         Start(c);
@@ -62,13 +62,26 @@ namespace UnityEngine
             while (again)
             {
                 again = false;
-                foreach (Component c in components.ToArray())
-                    if (c.on && !c.started)
+                for (int i = 0, n = Snapshot(out Component[] all); i < n; i++)
+                    if (all[i].on && !all[i].started)
                     {
-                        Start(c);
+                        Start(all[i]);
                         again = true;
                     }
             }
+        }
+
+        // The components as they are now, to walk while messages add more. One buffer is reused: a fresh copy of this long
+        // list several times a frame fills the large-object heap (a full garbage collection every few frames).
+        static Component[] snapshot = new Component[0];
+
+        internal static int Snapshot(out Component[] all)
+        {
+            if (snapshot.Length < components.Count)
+                snapshot = new Component[components.Count * 2];
+            components.CopyTo(snapshot);
+            all = snapshot;
+            return components.Count;
         }
 
         static void Start(Component c)

@@ -43,6 +43,7 @@ public static partial class LevelOne
         Kit.Set(load, "dialogueManager", DialogueManagerPrefab());
         Kit.Set(load, "encounterManager", EncounterManager());
         BuildTyranids(load);
+        BuildDoors(load);
 
         // The assets load after the root's Awake has spawned the managers: ExploreToCombatSO and CombatToExploreSO
         // Find "Combat Manager" in their OnEnable, and Kit.LoadAll cannot hold two back. Nothing in that Awake reads

@@ -37,12 +37,7 @@ public class CargoBayFights : MonoBehaviour
     /// </summary>
     private int counter;
     /// <summary>
-    /// Set by CBtoER2. CBtoEROpenStarter reads it later, so CBtoER2 must have started before the
-    /// door can open.
-    /// </summary>
-    private GameObject cacheCBtoERObj;
-    /// <summary>
-    /// Set false only by HoldoutStopped when fight 4 is reported. That is the only way the
+    /// Set false only by HoldoutStopped when fight 1 is reported. That is the only way the
     /// CBtoWSOpen loop ends.
     /// </summary>
     private bool holdoutOngoing = true;
@@ -91,9 +86,6 @@ public class CargoBayFights : MonoBehaviour
         {
             case "CBtoER2":
                 StartCoroutine(CBtoER2(interlocutor));
-                // Cached so that the later door opening targets this same interlocutor, whichever
-                // object fires the starter.
-                cacheCBtoERObj = interlocutor;
                 break;
 
             case "CBtoWS2":
@@ -163,12 +155,11 @@ public class CargoBayFights : MonoBehaviour
     }
 
     /// <summary>
-    /// Ignores its argument and always uses the cached CBtoER2 interlocutor. That is null if
-    /// CBtoER2 never ran.
+    /// Ignores its argument and always blows the CBtoER door, whichever door's fight came first.
     /// </summary>
     public void CBtoEROpenStarter(GameObject interlocutor)
     {
-        StartCoroutine(CBtoEROpen(cacheCBtoERObj));
+        StartCoroutine(CBtoEROpen(GameObject.Find("CBtoER")));
     }
 
     private IEnumerator CBtoEROpen(GameObject interlocutor)
@@ -216,7 +207,7 @@ public class CargoBayFights : MonoBehaviour
         pool.SpawnTyranid(2, sp4NE);
         pool.SpawnTyranid(3, sp5SE);
         // Unlike the other encounters, this one has no spawn cap and does not check for an empty
-        // list. It keeps spawning until HoldoutStopped reports fight 4.
+        // list. It keeps spawning until HoldoutStopped reports fight 1.
         while (holdoutOngoing)
         {
             if (tyranidList.gameObjectList.Count < 10)
@@ -238,7 +229,7 @@ public class CargoBayFights : MonoBehaviour
 
     public void HoldoutStopped(GameObject obj, int fightNum)
     {
-        if (fightNum == 4)
+        if (fightNum == 1)
         {
             holdoutOngoing = false;
         }

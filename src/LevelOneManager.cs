@@ -58,6 +58,14 @@ public class LevelOneManager : MonoBehaviour
         }
     }
 
+    //DoorRC_GE_Listener: the clicked door's dialogue goes by the door's name.
+    public void DoorClicked(GameObject door)
+    {
+        SetDoorClicked(door.name);
+        dialogueStart.Raise();
+        dialogue.Raise(door.name, door);
+    }
+
     public void SetDoorOpen(string name)
     {
         switch (name)

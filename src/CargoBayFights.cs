@@ -37,7 +37,7 @@ public class CargoBayFights : MonoBehaviour
     /// </summary>
     private int counter;
     /// <summary>
-    /// Set false only by HoldoutStopped when fight 1 is reported. That is the only way the
+    /// Set false only by HoldoutStopped when fight 4 is reported. That is the only way the
     /// CBtoWSOpen loop ends.
     /// </summary>
     private bool holdoutOngoing = true;
@@ -207,7 +207,7 @@ public class CargoBayFights : MonoBehaviour
         pool.SpawnTyranid(2, sp4NE);
         pool.SpawnTyranid(3, sp5SE);
         // Unlike the other encounters, this one has no spawn cap and does not check for an empty
-        // list. It keeps spawning until HoldoutStopped reports fight 1.
+        // list. It keeps spawning until HoldoutStopped reports fight 4.
         while (holdoutOngoing)
         {
             if (tyranidList.gameObjectList.Count < 10)
@@ -229,7 +229,7 @@ public class CargoBayFights : MonoBehaviour
 
     public void HoldoutStopped(GameObject obj, int fightNum)
     {
-        if (fightNum == 1)
+        if (fightNum == 4)
         {
             holdoutOngoing = false;
         }

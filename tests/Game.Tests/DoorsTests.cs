@@ -1,0 +1,97 @@
+using System.IO;
+using TMPro;
+using UnityEngine;
+using Xunit;
+
+public class DoorsTests
+{
+    private static string Shown()
+    {
+        return GameObject.Find("Dialogue Text").GetComponent<TMP_Text>().text;
+    }
+
+    // The marines fight on their own (the HUD's Marine AI and each marine's toggle on); waits until a dialogue comes up.
+    private static Session Start()
+    {
+        Session session = new Session(TextWriter.Null);
+        session.Wait(3);
+        Kit.Asset<GameStatesSO>().SetMarineAI();
+        foreach (GameObject marine in Kit.Asset<ListSO>("unitList").gameObjectList)
+        {
+            marine.GetComponent<MarineStates>().SetMarineAITrue();
+        }
+        return session;
+    }
+
+    private static void FightToDialogue(Session session)
+    {
+        for (int i = 0; i < 60 && !Kit.Asset<GameStatesSO>().GetDialogue(); i++)
+        {
+            session.Wait(1);
+        }
+    }
+
+    [Fact]
+    public void DoorDialogueLeadsToTheFightThePostFightDialogueTheBlownDoorAndTheExit()
+    {
+        Session session = Start();
+        GameStatesSO states = Kit.Asset<GameStatesSO>();
+        LevelOneManager level = GameObject.Find("Encounter Manager").GetComponent<LevelOneManager>();
+
+        session.Run("rclick 21 0");
+        Assert.True(states.GetExplore());
+
+        session.Run("key q");
+        session.Run("rclick 21 0");
+        Assert.StartsWith("The door marked ER.", Shown());
+        Assert.True(level.GetDoorClicked("CBtoER"));
+        session.Run("key 1");
+        session.Run("key 1");
+        FightToDialogue(session);
+        Assert.StartsWith("Cernd checks the squad's wounds.", Shown());
+        Assert.True(level.GetFight1Complete());
+        Assert.True(level.GetDoorOpen("CBtoER"));
+        session.Run("key 1");
+
+        session.Run("key q");
+        session.Run("rclick 21 0");
+        session.Run("key 2");
+        session.Wait(6);
+        GameObject cernd = GameObject.Find("Cernd");
+        session.Run("key 1");
+        Assert.Null(GameObject.Find("CBtoER"));
+        Assert.Null(GameObject.Find("CBtoER Sight Blocker"));
+        Assert.Equal("Fall_Cernd", cernd.GetComponentInChildren<Animator>().CurrentState);
+        Assert.Equal(10, cernd.GetComponent<WhoAmI>().GetHealth());
+        FightToDialogue(session);
+        Assert.Equal("The ER doorway is clear.\n1. Continue.", Shown());
+        Assert.True(level.GetFight2Complete());
+        session.Run("key 1");
+
+        session.Run("rclick -21 0");
+        session.Run("key 3");
+        session.Run("key 1");
+        Assert.Equal("End of the demo.\n1. End.", Shown());
+    }
+
+    [Fact]
+    public void AfterTheWSDoorFightTheSwitchingDoorTriggerBlowsTheERDoor()
+    {
+        Session session = Start();
+        session.Run("key q");
+        session.Run("rclick -21 0");
+        session.Run("key 1");
+        session.Run("key 1");
+        FightToDialogue(session);
+        Assert.StartsWith("Cernd checks the squad's wounds.", Shown());
+        Assert.True(GameObject.Find("Encounter Manager").GetComponent<LevelOneManager>().GetDoorOpen("CBtoWS"));
+        session.Run("key 1");
+
+        session.Run("key q");
+        session.Run("rclick -10 0");
+        session.Wait(3);
+        Assert.Null(GameObject.Find("CBtoER"));
+        Assert.NotNull(GameObject.Find("CBtoWS"));
+        Assert.Contains(Kit.Asset<ListSO>("tyranidList").gameObjectList, t => t.name.StartsWith("Warrior"));
+    }
+}

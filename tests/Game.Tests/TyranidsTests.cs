@@ -37,4 +37,24 @@ public class TyranidsTests
         Assert.False(warrior.activeSelf);
         Assert.True(states.GetExplore());
     }
+
+    [Fact]
+    public void ATyranidWhoseTargetDiesAttacksAnotherMarine()
+    {
+        Session session = new Session(TextWriter.Null);
+        session.Wait(8);
+        GameObject em = GameObject.Find("Encounter Manager");
+        em.GetComponent<CargoBayPool>().SpawnTyranid(1, em.transform.GetChild(2).gameObject);
+        NonSynapse_Behavior hormagaunt = GameObject.Find("Hormagaunt_0").GetComponentInChildren<NonSynapse_Behavior>();
+        session.Wait(6);
+        GameObject first = hormagaunt.GetTargetMarineObj();
+
+        Kit.Asset<TakeDamageMarines_GE>().Raise(first, 20);
+        session.Wait(20);
+
+        GameObject second = hormagaunt.GetTargetMarineObj();
+        Assert.NotNull(second);
+        Assert.NotSame(first, second);
+        Assert.Contains("against <color=#ff4d4d>" + second.name, GameObject.Find("Combat Log").GetComponent<TMP_Text>().text);
+    }
 }

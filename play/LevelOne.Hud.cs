@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The camera, the EventSystem and the HUD. The HUD canvas is a child of the camera and its UI units are world units:
-/// at scale 1 the camera view is 10 units tall, and CameraSpaceCanvas keeps that while the camera zooms.
+/// at scale 1 the camera view is 10 units tall, and the Canvas (Screen Space - Camera) keeps that while the camera zooms.
 /// </summary>
 public static partial class LevelOne
 {
@@ -38,7 +38,9 @@ public static partial class LevelOne
 
         hud = HudNode("HUD", mainCamera, 0, 0, 17.8f, 10);
         hud.transform.localPosition = new Vector3(0, 0, 10);
-        hud.AddComponent<CameraSpaceCanvas>();
+        Canvas canvas = hud.AddComponent<Canvas>();
+        canvas.renderMode = RenderMode.ScreenSpaceCamera;
+        canvas.worldCamera = mainCamera.GetComponent<Camera>();
         hud.AddComponent<GlobalRefs>().marineProfiles = HudNode("UI_MarineProfiles", hud, -8.8f, 5.36f, 1, 1);
         HudPart<SpawnUIButtons>(hud, ("uiObj", HudNode("UI_Buttons", hud, 0, 0.4f, 1, 1)), ("aiObj", HudNode("UI_AI", hud, 7.6f, 4.5f, 1, 1)),
             ("formationObj", HudNode("UI_Formations", hud, 5.55f, -4.46f, 1, 1)), ("coordinates", Kit.Asset<UIElementCoordinatesSO>()),
@@ -337,16 +339,5 @@ public static partial class LevelOne
             }
         }
         return response;
-    }
-}
-
-/// <summary>
-/// Stands in for a Canvas in Screen Space - Camera mode (Unity UI): the HUD keeps covering the camera's view as it zooms.
-/// </summary>
-public class CameraSpaceCanvas : MonoBehaviour
-{
-    private void Update()
-    {
-        transform.localScale = Vector3.one * (transform.parent.GetComponent<Camera>().orthographicSize / 5f);
     }
 }

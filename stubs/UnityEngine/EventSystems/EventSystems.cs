@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.EventSystems (Unity UI package): pointer handler interfaces, PointerEventData, EventSystem.
+// Stand-in for UnityEngine.EventSystems (Unity UI package): pointer handler interfaces, BaseEventData, PointerEventData, EventSystem.
 // play/ sends the pointer messages itself; EventSystem only keeps `current`.
 namespace UnityEngine.EventSystems
 {
@@ -7,12 +7,17 @@ namespace UnityEngine.EventSystems
     public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
     public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
 
-    public class PointerEventData
+    public class BaseEventData
+    {
+        public BaseEventData(EventSystem eventSystem) { }
+    }
+
+    public class PointerEventData : BaseEventData
     {
         public enum InputButton { Left, Right, Middle }
 
         public InputButton button;
-        public PointerEventData(EventSystem eventSystem) { }
+        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
     }
 
     public class EventSystem : MonoBehaviour

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The cargo bay doors in the level render (CBtoER east by the hallway, CBtoWS west), the door click's receiver
-/// (LevelOneManager) and the Effect Spawner's explosion.
+/// (LevelOneManager).
 /// </summary>
 public static partial class LevelOne
 {
@@ -14,15 +14,6 @@ public static partial class LevelOne
 
         GameObject em = Kit.Get<GameObject>(load, "encounterManager");
         Add<DoorRC_GE_Listener>(em).doorResponse.AddListener(em.GetComponent<LevelOneManager>().DoorClicked);
-
-        GameObject effects = Kit.Get<GameObject>(load, "effectSpawner");
-        EffectSpawner spawner = Add<EffectSpawner>(effects);
-        GameObject blast = GameObject.CreatePrefab("Explosion");
-        blast.tag = "Push";
-        blast.AddComponent<CircleCollider2D>().radius = 4;
-        blast.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
-        Kit.Set(spawner, "explosionPrefab", blast);
-        Add<ExplosionEffect_GE_Listener>(effects).effectResponse.AddListener(spawner.Explosion);
     }
 
     /// <summary>At a world position; side -1 puts the approach slots west of the door, 1 east; the sight blocker fills the doorway.</summary>

@@ -290,6 +290,24 @@ public static partial class LevelOne
         return box;
     }
 
+    /// <summary>The explosion's blast (a "Push" collider ExplosionResponse answers), hit flashes and tyranid corpses.</summary>
+    static GameObject EffectSpawnerPrefab()
+    {
+        GameObject effects = GameObject.CreatePrefab("Effect Spawner");
+        EffectSpawner spawner = Add<EffectSpawner>(effects);
+        GameObject blast = GameObject.CreatePrefab("Explosion");
+        blast.tag = "Push";
+        blast.AddComponent<CircleCollider2D>().radius = 4;
+        blast.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
+        Kit.Set(spawner, "explosionPrefab", blast);
+        Kit.Set(spawner, "weaponEffectPrefab", SpritePrefab("Hit Flash", Color.white));
+        Kit.Set(spawner, "tyranidCorpsePrefab", SpritePrefab("Tyranid Corpse", new Color(0.4f, 0.1f, 0.1f, 1)));
+        Add<ExplosionEffect_GE_Listener>(effects).effectResponse.AddListener(spawner.Explosion);
+        Add<WeaponEffect_GE_Listener>(effects).effectResponse.AddListener(spawner.WeaponEffect);
+        Add<SpawnCorpseTy_GE_Listener>(effects).spawnCorpseResponse.AddListener(spawner.TyranidCorpse);
+        return effects;
+    }
+
     static GameObject SpritePrefab(string name, Color color)
     {
         GameObject prefab = GameObject.CreatePrefab(name);

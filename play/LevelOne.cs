@@ -40,7 +40,7 @@ public static partial class LevelOne
         Kit.Set(load, "audioSource", AudioSources());
         Kit.Set(load, "musicPlayer", MusicPlayer());
         Kit.Set(load, "marineSpawner", MarineSpawner());
-        Kit.Set(load, "effectSpawner", GameObject.CreatePrefab("Effect Spawner"));
+        Kit.Set(load, "effectSpawner", EffectSpawnerPrefab());
         Kit.Set(load, "dialogueManager", DialogueManagerPrefab());
         Kit.Set(load, "encounterManager", EncounterManager());
         BuildTyranids(load);

@@ -3,16 +3,31 @@ using UnityEngine;
 
 /// <summary>
 /// On the Effect Spawner. An explosion puts the blast (a "Push"-tagged collider, which
-/// ExplosionResponse answers by knocking the marine down) at the exploding object for a moment.
+/// ExplosionResponse answers by knocking the marine down) at the exploding object for a moment,
+/// a hit flashes on its target, and a dead tyranid leaves a corpse.
 /// </summary>
 public class EffectSpawner : MonoBehaviour
 {
     [SerializeField] private GameObject explosionPrefab;
+    [SerializeField] private GameObject weaponEffectPrefab;
+    [SerializeField] private GameObject tyranidCorpsePrefab;
 
     //ExplosionEffect_GE_Listener
     public void Explosion(GameObject obj)
     {
         StartCoroutine(Blast(Instantiate(explosionPrefab, obj.transform.position, Quaternion.identity)));
+    }
+
+    //WeaponEffect_GE_Listener
+    public void WeaponEffect(GameObject marine, GameObject tyranid)
+    {
+        StartCoroutine(Blast(Instantiate(weaponEffectPrefab, tyranid.transform.position, Quaternion.identity)));
+    }
+
+    //SpawnCorpseTy_GE_Listener: the corpse stays where the tyranid fell.
+    public void TyranidCorpse(GameObject deadBug)
+    {
+        Instantiate(tyranidCorpsePrefab, deadBug.transform.position, Quaternion.identity).name = deadBug.name + " Corpse";
     }
 
     private IEnumerator Blast(GameObject blast)

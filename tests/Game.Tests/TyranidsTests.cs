@@ -28,6 +28,7 @@ public class TyranidsTests
         death.Raise(hormagaunt, 1);
         session.Wait(2);
         Assert.False(hormagaunt.activeSelf);
+        Assert.Equal(hormagaunt.transform.position, GameObject.Find("Hormagaunt_0 Corpse").transform.position);
         Assert.Empty(Kit.Asset<ListSO>("hormagaunts").gameObjectList);
         Assert.Equal(new[] { warrior }, Kit.Asset<ListSO>("tyranidList").gameObjectList);
         Assert.True(states.GetCombat());

@@ -30,9 +30,6 @@ namespace Pathfinding
 
         public Vector3 desiredVelocity => ToGo.normalized * maxSpeed;
 
-        // stand-in's own (A* has one by this name too, with path-based meaning): the object stands at its destination.
-        public bool reachedEndOfPath => ToGo == Vector2.zero;
-
         void Update()
         {
             Vector3 pos = transform.position;

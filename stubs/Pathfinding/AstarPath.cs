@@ -1,5 +1,5 @@
 // Stand-in for the A* Pathfinding Project's AstarPath (global namespace, as in A* 4.x/5.x) and Pathfinding.NavGraph.
-// There is no graph here: Scan only counts its calls.
+// There is no graph here: Scan does nothing.
 using UnityEngine;
 
 namespace Pathfinding
@@ -13,10 +13,7 @@ public class AstarPath : MonoBehaviour
 {
     public static AstarPath active;
 
-    // stand-in's own: how many times Scan ran.
-    public int scanned;
-
     void Awake() => active = this;
 
-    public void Scan(Pathfinding.NavGraph[] graphsToScan = null) => scanned++;
+    public void Scan(Pathfinding.NavGraph[] graphsToScan = null) { }
 }

@@ -3,7 +3,7 @@
 // MonoBehaviour because the stand-in engine sends Update only to MonoBehaviours.
 namespace UnityEngine
 {
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera }
 
     public class Canvas : MonoBehaviour
     {

@@ -5,9 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class YieldInstruction { }
-
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal string method;
@@ -18,13 +16,13 @@ namespace UnityEngine
         internal bool done;
     }
 
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
+    public sealed class WaitForEndOfFrame { }
 
     // As in Unity, a CustomYieldInstruction runs as a nested IEnumerator that keeps the coroutine waiting while keepWaiting holds.
     public abstract class CustomYieldInstruction : IEnumerator

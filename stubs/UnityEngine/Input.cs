@@ -5,12 +5,9 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None, Backspace, Tab, Return, Escape, Space, Delete,
-        Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        A, D, S, W,
         KeypadPlus, KeypadMinus, UpArrow, DownArrow, RightArrow, LeftArrow,
-        F1, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
-        RightShift, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt,
+        LeftShift,
     }
 
     public static class Input
@@ -24,7 +21,6 @@ namespace UnityEngine
         public static bool GetKeyUp(string name) => up.Contains(name);
         public static bool GetKey(KeyCode key) => GetKey(Name(key));
         public static bool GetKeyDown(KeyCode key) => GetKeyDown(Name(key));
-        public static bool GetKeyUp(KeyCode key) => GetKeyUp(Name(key));
         public static bool GetMouseButton(int button) => GetKey("mouse " + button);
         public static bool GetMouseButtonDown(int button) => GetKeyDown("mouse " + button);
         public static bool GetMouseButtonUp(int button) => GetKeyUp("mouse " + button);
@@ -36,7 +32,6 @@ namespace UnityEngine
                 (isHeld ? down : up).Add(name);
         }
 
-        public static void SetKey(KeyCode key, bool isHeld) => SetKey(Name(key), isHeld);
         public static void SetMouseButton(int button, bool isHeld) => SetKey("mouse " + button, isHeld);
         public static void SetMousePosition(Vector3 screenPosition) => mousePosition = screenPosition;
 
@@ -47,12 +42,9 @@ namespace UnityEngine
             {
                 case KeyCode.KeypadPlus: return "[+]";
                 case KeyCode.KeypadMinus: return "[-]";
-                case KeyCode.LeftShift: case KeyCode.RightShift: case KeyCode.LeftControl: case KeyCode.RightControl:
-                case KeyCode.LeftAlt: case KeyCode.RightAlt:
+                case KeyCode.LeftShift:
                     return (s.StartsWith("Left") ? "left " : "right ") + s.Substring(s.StartsWith("Left") ? 4 : 5).Replace("Control", "ctrl").ToLowerInvariant();
             }
-            if (s.StartsWith("Alpha"))
-                return s.Substring(5);
             if (s.EndsWith("Arrow"))
                 return s.Substring(0, s.Length - 5).ToLowerInvariant();
             return s.ToLowerInvariant();

@@ -6,15 +6,8 @@ namespace UnityEngine
 {
     public static class Screen
     {
-        public static int width { get; private set; } = 1920;
-        public static int height { get; private set; } = 1080;
-
-        // stand-in's own
-        public static void SetSize(int w, int h)
-        {
-            width = w;
-            height = h;
-        }
+        public static int width { get; } = 1920;
+        public static int height { get; } = 1080;
     }
 
     public static class Application
@@ -28,9 +21,6 @@ namespace UnityEngine
     public static class Resources
     {
         internal static readonly Dictionary<string, Object> registry = new Dictionary<string, Object>();
-
-        // stand-in's own: what Load finds at a path.
-        public static void Register(string path, Object asset) => registry[path] = asset;
 
         public static T Load<T>(string path) where T : Object => registry.TryGetValue(path, out Object o) ? o as T : null;
     }
@@ -59,7 +49,6 @@ namespace UnityEngine
         public static implicit operator LayerMask(int value) => new LayerMask { value = value };
 
         public static int NameToLayer(string layerName) => Array.IndexOf(names, layerName);
-        public static string LayerToName(int layer) => layer >= 0 && layer < names.Length ? names[layer] ?? "" : "";
 
         public static int GetMask(params string[] layerNames)
         {

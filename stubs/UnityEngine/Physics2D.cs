@@ -6,7 +6,6 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public Collider2D collider;
-        public Vector2 point;
         public float distance;
 
         public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
@@ -43,7 +42,7 @@ namespace UnityEngine
                     continue;
                 float t = point ? (c.Contains(origin) ? 0 : -1) : c.RayEntry(origin, d);
                 if (t >= 0 && t <= distance && (best.collider == null || t <= best.distance))
-                    best = new RaycastHit2D { collider = c, point = origin + d * t, distance = t };
+                    best = new RaycastHit2D { collider = c, distance = t };
             }
             return best;
         }

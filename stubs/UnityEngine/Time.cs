@@ -6,13 +6,11 @@ namespace UnityEngine
         internal static double timeD, unscaledTimeD;
 
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float time => (float)timeD;
         public static float timeScale { get; set; } = 1f;
 
         internal static void Advance(float dt)
         {
-            unscaledDeltaTime = dt;
             deltaTime = dt * timeScale;
             unscaledTimeD += dt;
             timeD += deltaTime;
@@ -20,7 +18,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            deltaTime = unscaledDeltaTime = 0;
+            deltaTime = 0;
             timeD = unscaledTimeD = 0;
             timeScale = 1f;
         }

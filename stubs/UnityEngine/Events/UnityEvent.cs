@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Events.UnityEvent / UnityEvent<T0..T2> and UnityAction (Unity engine).
+// Stand-in for UnityEngine.Events.UnityEvent / UnityEvent<T0> / <T0, T1> and UnityAction (Unity engine).
 // AddListener stands for the editor's persistent calls: a call on a UnityEngine.Object keeps (target, method) so Instantiate can remap it.
 using System;
 using System.Collections.Generic;
@@ -9,7 +9,6 @@ namespace UnityEngine.Events
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
 
     [Serializable]
     public abstract class UnityEventBase
@@ -93,12 +92,5 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction<T0, T1> call) => AddCall(call);
         public void Invoke(T0 arg0, T1 arg1) => InvokeCalls(new object[] { arg0, arg1 });
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1, T2> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1, T2> call) => AddCall(call);
-        public void Invoke(T0 arg0, T1 arg1, T2 arg2) => InvokeCalls(new object[] { arg0, arg1, arg2 });
     }
 }

@@ -150,12 +150,12 @@ public partial class Session
     {
         if (texts[text] = text.gameObject.activeInHierarchy)
         {
-            // Rich-text tags are drawn, not shown; a text that grows (the combat log) prints only what it gained.
+            // Rich-text tags are drawn, not shown; a text that grows by lines (the combat log) prints only the new lines.
             string now = Flat(Regex.Replace(text.text ?? "", "<[^>]*>", ""));
             string before = shown.GetValueOrDefault(text, "");
             shown[text] = now;
-            bool grew = before.Length > 0 && now.Length > before.Length && now.StartsWith(before);
-            output.WriteLine("text " + text.gameObject.name + ": " + (grew ? "+ " + now.Substring(before.Length).TrimStart(' ', '|') : now));
+            bool grew = before.Length > 0 && now.StartsWith(before + " | ");
+            output.WriteLine("text " + text.gameObject.name + ": " + (grew ? "+ " + now.Substring(before.Length + 3) : now));
         }
     }
 

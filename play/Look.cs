@@ -63,7 +63,8 @@ public partial class Session
         return string.Join(" ", parts.Where(p => p != ""));
     }
 
-    private void ShowUI(Transform t)
+    /// <summary>A portrait's parts are named after their profile ("Anarg Profile Head").</summary>
+    private void ShowUI(Transform t, string owner = "")
     {
         if (!t.gameObject.activeInHierarchy)
         {
@@ -75,11 +76,11 @@ public partial class Session
             + (image != null && image.enabled && image.sprite != null ? " [" + image.sprite.name + "]" : "");
         if (shown != "")
         {
-            output.WriteLine("ui " + t.name + ":" + shown);
+            output.WriteLine("ui " + owner + t.name + ":" + shown);
         }
         for (int i = 0; i < t.childCount; i++)
         {
-            ShowUI(t.GetChild(i));
+            ShowUI(t.GetChild(i), t.name.EndsWith(" Profile") ? t.name + " " : owner);
         }
     }
 

@@ -1,9 +1,6 @@
-using System;
-using System.Reflection;
 using CodeMonkey.MonoBehaviours;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
@@ -27,8 +24,8 @@ public static partial class LevelOne
         mainCamera.AddComponent<Camera>().orthographicSize = 5;
         CameraFollow follow = mainCamera.AddComponent<CameraFollow>();
         CameraController controller = mainCamera.AddComponent<CameraController>();
-        HudPart<GameHandler_Setup>(mainCamera, ("cameraFollow", follow));
-        HudListener<DialogueEnd_GE_Listener>(mainCamera).AddListener(controller, "EndDialogueCamera", null);
+        Add<GameHandler_Setup>(mainCamera, ("cameraFollow", follow));
+        Add<DialogueEnd_GE_Listener>(mainCamera).dialogueResponse.AddListener(controller, "EndDialogueCamera", null);
     }
 
     static void BuildHud()
@@ -42,7 +39,7 @@ public static partial class LevelOne
         canvas.renderMode = RenderMode.ScreenSpaceCamera;
         canvas.worldCamera = mainCamera.GetComponent<Camera>();
         hud.AddComponent<GlobalRefs>().marineProfiles = HudNode("UI_MarineProfiles", hud, -8.8f, 5.36f, 1, 1);
-        HudPart<SpawnUIButtons>(hud, ("uiObj", HudNode("UI_Buttons", hud, 0, 0.4f, 1, 1)), ("aiObj", HudNode("UI_AI", hud, 7.6f, 4.5f, 1, 1)),
+        Add<SpawnUIButtons>(hud, ("uiObj", HudNode("UI_Buttons", hud, 0, 0.4f, 1, 1)), ("aiObj", HudNode("UI_AI", hud, 7.6f, 4.5f, 1, 1)),
             ("formationObj", HudNode("UI_Formations", hud, 5.55f, -4.46f, 1, 1)), ("coordinates", Kit.Asset<UIElementCoordinatesSO>()),
             ("uiBtnSO", ButtonPrefabs(selected)));
         profilePrefab = ProfilePrefab();
@@ -57,23 +54,23 @@ public static partial class LevelOne
 
         HideUIElementsSO hui = Kit.Asset<HideUIElementsSO>();
         GameObject combatLog = HudText("Combat Log", hud, 5.9f, -2.7f, 5.5f, 2.4f).gameObject;
-        HudPart<LoreClickable>(combatLog, ("loreManager", Kit.Asset<LoreManagerSO>()));
-        HudPart<ScrollBarClick>(combatLog, ("scroll", Texture2D.Create("scroll")), ("powerFist", Texture2D.Create("powerFist")));
+        Add<LoreClickable>(combatLog, ("loreManager", Kit.Asset<LoreManagerSO>()));
+        Add<ScrollBarClick>(combatLog, ("scroll", Texture2D.Create("scroll")), ("powerFist", Texture2D.Create("powerFist")));
 
         GameObject dialogueBox = HudNode("Dialogue Box", hud, 0, 3.6f, 8, 2.2f);
         HudImage(dialogueBox, "dialogue_box").enabled = false;
         HudBox(dialogueBox).enabled = false;
         HudText("Dialogue Text", dialogueBox, 0, 0, 7.6f, 2).enabled = false;
-        HudListener<HideDialogueBox_GE_Listener>(dialogueBox).AddListener(hui, "HideDialogueBox", dialogueBox);
-        HudListener<DialogueEnd_GE_Listener>(dialogueBox).AddListener(hui, "HideDialogueBox", dialogueBox);
-        HudListener<RevealUI_GE_Listener>(dialogueBox).AddListener(hui, "RevealDialogueBox", dialogueBox);
-        HudListener<DialogueStart_GE_Listener>(dialogueBox).AddListener(hui, "RevealDialogueBox", dialogueBox);
+        Add<HideDialogueBox_GE_Listener>(dialogueBox).hideResponse.AddListener(hui, "HideDialogueBox", dialogueBox);
+        Add<DialogueEnd_GE_Listener>(dialogueBox).dialogueResponse.AddListener(hui, "HideDialogueBox", dialogueBox);
+        Add<RevealUI_GE_Listener>(dialogueBox).reavealResponse.AddListener(hui, "RevealDialogueBox", dialogueBox);
+        Add<DialogueStart_GE_Listener>(dialogueBox).dialogueResponse.AddListener(hui, "RevealDialogueBox", dialogueBox);
 
         BuildCharacterSheet(selected);
 
         GameObject pause = HudNode("Pause Canvas", hud, 0, 0, 17.8f, 10);
         pause.AddComponent<SpriteRenderer>().sprite = Sprite.Create("pause_overlay");
-        HudListener<Pause_GE_Listener>(pause).AddListener(pause.AddComponent<PauseCanvas>(), "PauseFunction", null);
+        Add<Pause_GE_Listener>(pause).pauseResponse.AddListener(pause.AddComponent<PauseCanvas>(), "PauseFunction", null);
 
         gameOverPanel = HudNode("Game Over Panel", hud, 0, 0, 6, 3);
         HudImage(gameOverPanel, "game_over");
@@ -83,13 +80,13 @@ public static partial class LevelOne
         // Active at start so ClosePanel.Start finds it; the SceneLoad raise at the end of the first frame closes it.
         GameObject lore = HudNode("Lore Panel", hud, 0, 0, 6, 4);
         HudImage(lore, "lore_panel");
-        HudPart<PopupPanel>(lore, ("nameText", HudText("Lore Name", lore, 0, 1.6f, 5, 0.4f)),
+        Add<PopupPanel>(lore, ("nameText", HudText("Lore Name", lore, 0, 1.6f, 5, 0.4f)),
             ("descriptionText", HudText("Lore Description", lore, 0, 0, 5, 2.5f)), ("image", HudImage(HudNode("Lore Image", lore, -2.2f, 1.6f, 1, 1), null)));
         GameObject close = HudNode("Close Button", lore, 2.7f, 1.7f, 0.4f, 0.4f);
         HudImage(close, "close");
         HudBox(close);
         close.AddComponent<Button>().onClick.AddListener(close.AddComponent<ClosePanel>(), "CloseLorePanel", null);
-        HudListener<SceneLoad_GE_Listener>(lore).AddListener(hui, "DisableElement", lore);
+        Add<SceneLoad_GE_Listener>(lore).loadingResponse.AddListener(hui, "DisableElement", lore);
 
         mainCamera.SetActive(true);
         new GameObject("EventSystem").AddComponent<EventSystem>();
@@ -122,8 +119,8 @@ public static partial class LevelOne
         HudImage(b, name);
         HudBox(b);
         HideUIElementsSO hui = Kit.Asset<HideUIElementsSO>();
-        HudListener<HideRestOfUI_GE_Listener>(b).AddListener(hui, hide, b);
-        HudListener<RevealUI_GE_Listener>(b).AddListener(hui, reveal, b);
+        Add<HideRestOfUI_GE_Listener>(b).hideResponse.AddListener(hui, hide, b);
+        Add<RevealUI_GE_Listener>(b).reavealResponse.AddListener(hui, reveal, b);
         if (target != null)
         {
             b.AddComponent<Button>().onClick.AddListener(target, onClick, null);
@@ -134,23 +131,23 @@ public static partial class LevelOne
     static GameObject WeaponButton<TTip>(string name, string key, ListSO selected, bool ammo) where TTip : MonoBehaviour
     {
         GameObject b = ButtonPrefab(name, "HideWeaponButton", "RevealWeaponButton", null, null);
-        WeaponButtonClicked click = HudPart<WeaponButtonClicked>(b, ("btnClick", Kit.Asset<ButtonClick_GE>()), ("button", b),
+        WeaponButtonClicked click = Add<WeaponButtonClicked>(b, ("btnClick", Kit.Asset<ButtonClick_GE>()), ("button", b),
             ("gameStates", Kit.Asset<GameStatesSO>()), ("unitsSelected", selected));
         b.AddComponent<Button>().onClick.AddListener(click, "LoadoutUpdate", null);
-        HudPart<TTip>(b, ("unitsSelected", selected));
-        HudListener<SceneLoad_GE_Listener>(b).AddListener(Kit.Asset<SceneLoadingSO>(), "ButtonBackgrounds", b);
+        Add<TTip>(b, ("unitsSelected", selected));
+        Add<SceneLoad_GE_Listener>(b).loadingResponse.AddListener(Kit.Asset<SceneLoadingSO>(), "ButtonBackgrounds", b);
 
         GameObject background = HudNode(key + "Background", b, 0, 0, 0.8f, 0.8f);
         HudImage(background, "highlight");
-        ((UnityEvent<string, string>)HudListener<LoadoutHighlight_GE_Listener>(background)).AddListener(background.AddComponent<LoadoutHighlightButton>().SetHighlight);
+        Add<LoadoutHighlight_GE_Listener>(background).loadoutResponse.AddListener(background.AddComponent<LoadoutHighlightButton>().SetHighlight);
         if (ammo)
         {
             GameObject text = HudText("Ammo", b, 0.25f, -0.25f, 0.3f, 0.3f).gameObject;
-            AmmoCounter counter = HudPart<AmmoCounter>(text, ("unitsSelected", selected));
-            HudListener<AmmoDepletion_GE_Listener>(text).AddListener(counter, "TurnMeOn", null);
-            HudListener<SingleMarineUI_GE_Listener>(text).AddListener(counter, "TurnMeOn", null);
-            HudListener<MultipleMarineUI_GE_Listener>(text).AddListener(counter, "TurnMeOff", null);
-            HudListener<DeselectAll_GE_Listener>(text).AddListener(counter, "TurnMeOff", null);
+            AmmoCounter counter = Add<AmmoCounter>(text, ("unitsSelected", selected));
+            Add<AmmoDepletion_GE_Listener>(text).ammoDepResponse.AddListener(counter, "TurnMeOn", null);
+            Add<SingleMarineUI_GE_Listener>(text).iconResponse.AddListener(counter, "TurnMeOn", null);
+            Add<MultipleMarineUI_GE_Listener>(text).iconResponse.AddListener(counter, "TurnMeOff", null);
+            Add<DeselectAll_GE_Listener>(text).deselectedResponse.AddListener(counter, "TurnMeOff", null);
         }
         return b;
     }
@@ -159,7 +156,7 @@ public static partial class LevelOne
     {
         GameObject b = ButtonPrefab(name, "HideFormationBtn", "RevealFormationBtn", null, null);
         b.AddComponent<Button>().onClick.AddListener(Kit.Asset<Formation_GE>(), "Raise", name);
-        HudListener<SceneLoad_GE_Listener>(b).AddListener(Kit.Asset<SceneLoadingSO>(), "FormationSet", b);
+        Add<SceneLoad_GE_Listener>(b).loadingResponse.AddListener(Kit.Asset<SceneLoadingSO>(), "FormationSet", b);
         HudNode("Marker", b, 0, 0, 0.8f, 0.8f).AddComponent<SpriteRenderer>().sprite = Sprite.Create("formation_marker");
         return b;
     }
@@ -173,8 +170,8 @@ public static partial class LevelOne
         p.AddComponent<Profile>();
         p.AddComponent<Button>().onClick.AddListener(Kit.Asset<ProfileClick_GE>(), "Raise", p);
         HideUIElementsSO hui = Kit.Asset<HideUIElementsSO>();
-        HudListener<HideRestOfUI_GE_Listener>(p).AddListener(hui, "HideProfile", p);
-        HudListener<RevealUI_GE_Listener>(p).AddListener(hui, "RevealProfile", p);
+        Add<HideRestOfUI_GE_Listener>(p).hideResponse.AddListener(hui, "HideProfile", p);
+        Add<RevealUI_GE_Listener>(p).reavealResponse.AddListener(hui, "RevealProfile", p);
         foreach (string part in new[] { "Head", "Arm", "Chest", "Selected Border", "Portrait", "Context" })
         {
             HudImage(HudNode(part, p, 0, 0, 1.8f, 1.3f), null);
@@ -191,22 +188,22 @@ public static partial class LevelOne
         GameObject cs = HudNode("Character Sheet", hud, 0, 0.3f, 12, 7.5f);
         HudImage(cs, "character_sheet");
         HudBox(cs);
-        CharacterSheet sheet = HudPart<CharacterSheet>(cs, ("unitsSelected", selected));
+        CharacterSheet sheet = Add<CharacterSheet>(cs, ("unitsSelected", selected));
         sheet.updateSheet = Kit.Asset<UpdateCharSheet_GE>();
         sheet.populateCS = Kit.Asset<PopulateCS_GE>();
-        HudListener<CharSheet_GE_Listener>(cs).AddListener(sheet, "CharacterSheetCheck", null);
-        HudListener<DialogueStart_GE_Listener>(cs).AddListener(sheet, "TurnOffForDialogue", null);
-        ((UnityEvent<bool>)HudListener<AIToggle_GE_Listener>(cs)).AddListener(sheet.MarineAIToggle);
-        var update = (UnityEvent<GameObject>)HudListener<UpdateCharSheet_GE_Listener>(cs);
-        var populate = (UnityEvent<GameObject>)HudListener<PopulateCS_GE_Listener>(cs);
+        Add<CharSheet_GE_Listener>(cs).sheetResponse.AddListener(sheet, "CharacterSheetCheck", null);
+        Add<DialogueStart_GE_Listener>(cs).dialogueResponse.AddListener(sheet, "TurnOffForDialogue", null);
+        Add<AIToggle_GE_Listener>(cs).toggleResponse.AddListener(sheet.MarineAIToggle);
+        var update = Add<UpdateCharSheet_GE_Listener>(cs).updateResponse;
+        var populate = Add<PopulateCS_GE_Listener>(cs).populateResponse;
 
         GameObject main = HudNode("Main Profile", cs, -4.5f, 1, 2.5f, 3.5f);
         HudImage(main, null);
-        update.AddListener(HudPart<MainProfile_CS>(main, ("unitsSelected", selected)).UpdateMainProfile);
+        update.AddListener(Add<MainProfile_CS>(main, ("unitsSelected", selected)).UpdateMainProfile);
         update.AddListener(HudText("Stats Bar", cs, 0, 3.3f, 8, 0.4f).gameObject.AddComponent<StatsBarCS>().UpdateStats);
 
         GameObject weapons = HudNode("Weapons", cs, 1, 1.2f, 4, 3.5f);
-        update.AddListener(HudPart<Weapons_CS>(weapons, ("blankSprite", Sprite.Create("blank"))).UpdateWeapons);
+        update.AddListener(Add<Weapons_CS>(weapons, ("blankSprite", Sprite.Create("blank"))).UpdateWeapons);
         string[] rows = { "Melee", "Rifle", "Pistol", "Weapon Option 1", "Weapon Option 2", "Weapon Option 3", "Grenade" };
         for (int i = 0; i < rows.Length; i++)
         {
@@ -234,8 +231,8 @@ public static partial class LevelOne
         update.AddListener(HudText("Name Plate", cs, -4.5f, 3.3f, 2.5f, 0.4f).gameObject.AddComponent<NamePlate>().UpdateName);
 
         TextMeshProUGUI loreText = HudText("Lore Text", cs, 2.5f, -1.8f, 6, 1.8f);
-        HudPart<LoreClickable>(loreText.gameObject, ("loreManager", Kit.Asset<LoreManagerSO>()));
-        update.AddListener(HudPart<Lore_CS>(loreText.gameObject, ("loreManager", Kit.Asset<LoreManagerSO>()), ("textMesh", loreText)).UpdateLoreCS);
+        Add<LoreClickable>(loreText.gameObject, ("loreManager", Kit.Asset<LoreManagerSO>()));
+        update.AddListener(Add<Lore_CS>(loreText.gameObject, ("loreManager", Kit.Asset<LoreManagerSO>()), ("textMesh", loreText)).UpdateLoreCS);
 
         GameObject ai = HudNode("Marine AI Toggle", cs, -4.5f, -1.2f, 0.4f, 0.4f);
         HudBox(ai);
@@ -258,7 +255,7 @@ public static partial class LevelOne
             HudImage(HudNode("CS Profile " + i + " Frame", image, 0, 0, 1, 1), null);
             GameObject background = HudNode("CS Profile " + i + " Background", slot, 0, 0, 1, 1);
             HudImage(background, null);
-            Profile_CS profileCS = HudPart<Profile_CS>(slot, ("imageObj", image), ("backgroundObj", background), ("unitList", Kit.Asset<ListSO>("unitList")),
+            Profile_CS profileCS = Add<Profile_CS>(slot, ("imageObj", image), ("backgroundObj", background), ("unitList", Kit.Asset<ListSO>("unitList")),
                 ("unitsSelected", selected), ("profileCS", Kit.Asset<ListSO>("profileCS")), ("specDutyList", Kit.Asset<ListSO>("specDutyList")),
                 ("shieldOfSanguinius", Sprite.Create("shield_of_sanguinius")), ("slotNum", i), ("updateGE", Kit.Asset<UpdateCharSheet_GE>()));
             slot.AddComponent<Button>().onClick.AddListener(profileCS, "ProfileClicked", null);
@@ -267,12 +264,12 @@ public static partial class LevelOne
         }
 
         GameObject inventory = HudNode("Inventory", cs, -1.5f, -1.2f, 3, 0.5f);
-        Inventory_CS inventoryCS = HudPart<Inventory_CS>(inventory, ("inventorySO", Kit.Asset<InventorySO>()));
+        Inventory_CS inventoryCS = Add<Inventory_CS>(inventory, ("inventorySO", Kit.Asset<InventorySO>()));
         for (int i = 1; i <= 6; i++)
         {
             GameObject slot = HudNode("Inventory Slot " + i, inventory, -1.75f + 0.5f * i, 0, 0.45f, 0.45f);
             HudImage(slot, null);
-            HudPart<InventoryTooltip>(slot, ("inventorySO", Kit.Asset<InventorySO>()), ("slotNum", i));
+            Add<InventoryTooltip>(slot, ("inventorySO", Kit.Asset<InventorySO>()), ("slotNum", i));
             Kit.Set(inventoryCS, "slot" + i, slot);
         }
         update.AddListener(inventoryCS, "PopulateInventory", null);
@@ -310,34 +307,5 @@ public static partial class LevelOne
         BoxCollider2D box = go.AddComponent<BoxCollider2D>();
         box.size = ((RectTransform)go.transform).sizeDelta;
         return box;
-    }
-
-    static T HudPart<T>(GameObject go, params (string field, object value)[] fields) where T : Component
-    {
-        T c = go.AddComponent<T>();
-        foreach ((string field, object value) in fields)
-        {
-            Kit.Set(c, field, value);
-        }
-        return c;
-    }
-
-    // Adds a listener pointed at the shared event asset(s) of its field types and returns its response event.
-    static UnityEventBase HudListener<L>(GameObject go) where L : MonoBehaviour
-    {
-        L listener = go.AddComponent<L>();
-        UnityEventBase response = null;
-        foreach (FieldInfo f in typeof(L).GetFields())
-        {
-            if (typeof(ScriptableObject).IsAssignableFrom(f.FieldType))
-            {
-                f.SetValue(listener, typeof(Kit).GetMethod("Asset", Type.EmptyTypes).MakeGenericMethod(f.FieldType).Invoke(null, null));
-            }
-            else if (typeof(UnityEventBase).IsAssignableFrom(f.FieldType))
-            {
-                response = (UnityEventBase)f.GetValue(listener);
-            }
-        }
-        return response;
     }
 }

@@ -272,7 +272,7 @@ public static partial class LevelOne
         return em;
     }
 
-    static GameObject Part(GameObject parent, string name, Vector2 at)
+    static GameObject Part(GameObject parent, string name, Vector2 at = default)
     {
         GameObject part = new GameObject(name);
         part.transform.SetParent(parent.transform);
@@ -325,10 +325,14 @@ public static partial class LevelOne
         return asset;
     }
 
-    /// <summary>Adds a component and wires its asset fields.</summary>
-    static T Add<T>(GameObject go) where T : MonoBehaviour
+    /// <summary>Adds a component, sets the fields given and wires its other asset fields.</summary>
+    static T Add<T>(GameObject go, params (string field, object value)[] fields) where T : MonoBehaviour
     {
         T component = go.AddComponent<T>();
+        foreach ((string field, object value) in fields)
+        {
+            Kit.Set(component, field, value);
+        }
         Wire(component);
         return component;
     }

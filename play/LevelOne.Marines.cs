@@ -77,24 +77,6 @@ public static partial class LevelOne
         return w;
     }
 
-    static T MarinePart<T>(GameObject go, params (string field, object value)[] fields) where T : Component
-    {
-        T c = go.AddComponent<T>();
-        foreach ((string field, object value) in fields)
-        {
-            Kit.Set(c, field, value);
-        }
-        Wire(c);
-        return c;
-    }
-
-    static GameObject MarineChild(GameObject parent, string name)
-    {
-        GameObject child = new GameObject(name);
-        child.transform.SetParent(parent.transform);
-        return child;
-    }
-
     // Slots in Loadout order: melee, rifle, pistol, WO1, WO2, WO3, grenade; null = the "Blank" slot.
     static GameObject BuildMarine(string n, int slot, int armor, int initiative, string preferredWeapon, string epitaph, params BaseWeaponSO[] slots)
     {
@@ -117,43 +99,43 @@ public static partial class LevelOne
         root.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
         root.AddComponent<Pathfinding.AIPath>();
 
-        GameObject body = MarineChild(root, "Sprite");
-        GameObject teleport = MarineChild(root, "Teleport");
-        GameObject fov = MarineChild(root, "FOV");
-        GameObject findTargetsObj = MarineChild(root, "FindTargets");
-        GameObject combatObj = MarineChild(root, "Combat");
-        GameObject attackMoveObj = MarineChild(combatObj, "AttackMove");
-        GameObject attackObj = MarineChild(combatObj, "Attack");
-        GameObject loadoutObj = MarineChild(root, "Loadout");
-        GameObject intermediateObj = MarineChild(root, "Intermediate");
+        GameObject body = Part(root, "Sprite");
+        GameObject teleport = Part(root, "Teleport");
+        GameObject fov = Part(root, "FOV");
+        GameObject findTargetsObj = Part(root, "FindTargets");
+        GameObject combatObj = Part(root, "Combat");
+        GameObject attackMoveObj = Part(combatObj, "AttackMove");
+        GameObject attackObj = Part(combatObj, "Attack");
+        GameObject loadoutObj = Part(root, "Loadout");
+        GameObject intermediateObj = Part(root, "Intermediate");
 
-        WhoAmI whoAmI = MarinePart<WhoAmI>(root, ("marineSO", so), ("slotPosition", slot));
-        MarineStates states = MarinePart<MarineStates>(root);
-        CircleColorChange circle = MarinePart<CircleColorChange>(root);
-        MarinePart<ExplosionResponse>(root);
-        SpawnProfiles profiles = MarinePart<SpawnProfiles>(root, ("marineSO", so), ("profilePrefab", profilePrefab), ("marine", root));
-        Armor_Marines armorMarines = MarinePart<Armor_Marines>(root, ("profileObj", root), ("marine", root), ("marineSO", so));
-        Taking_Damage takingDamage = MarinePart<Taking_Damage>(root, ("marineSO", so), ("marine", root), ("profileObj", root));
-        MarineDeath death = MarinePart<MarineDeath>(root, ("marine", root), ("profileObj", root), ("marineSO", so), ("walkObj", root));
-        Healing healing = MarinePart<Healing>(root, ("profileObj", root), ("whoAmI", whoAmI), ("marineSO", so));
-        Initiative init = MarinePart<Initiative>(root, ("marineSO", so), ("whoAmI", whoAmI));
-        Stuck_Marines stuck = MarinePart<Stuck_Marines>(root, ("whoAmI", whoAmI));
-        WalkSoundPause walk = MarinePart<WalkSoundPause>(root, ("marineSO", so), ("whoAmI", whoAmI));
+        WhoAmI whoAmI = Add<WhoAmI>(root, ("marineSO", so), ("slotPosition", slot));
+        MarineStates states = Add<MarineStates>(root);
+        CircleColorChange circle = Add<CircleColorChange>(root);
+        Add<ExplosionResponse>(root);
+        SpawnProfiles profiles = Add<SpawnProfiles>(root, ("marineSO", so), ("profilePrefab", profilePrefab), ("marine", root));
+        Armor_Marines armorMarines = Add<Armor_Marines>(root, ("profileObj", root), ("marine", root), ("marineSO", so));
+        Taking_Damage takingDamage = Add<Taking_Damage>(root, ("marineSO", so), ("marine", root), ("profileObj", root));
+        MarineDeath death = Add<MarineDeath>(root, ("marine", root), ("profileObj", root), ("marineSO", so), ("walkObj", root));
+        Healing healing = Add<Healing>(root, ("profileObj", root), ("whoAmI", whoAmI), ("marineSO", so));
+        Initiative init = Add<Initiative>(root, ("marineSO", so), ("whoAmI", whoAmI));
+        Stuck_Marines stuck = Add<Stuck_Marines>(root, ("whoAmI", whoAmI));
+        WalkSoundPause walk = Add<WalkSoundPause>(root, ("marineSO", so), ("whoAmI", whoAmI));
 
         BlankSlotWeaponSO blank = Kit.Asset<BlankSlotWeaponSO>("Blank");
         blank.weaponName = "Blank";
         blank.weaponType = "Blank";
-        Loadout loadout = MarinePart<Loadout>(loadoutObj, ("melee", slots[0] ?? blank), ("rifle", slots[1] ?? blank), ("pistol", slots[2] ?? blank),
+        Loadout loadout = Add<Loadout>(loadoutObj, ("melee", slots[0] ?? blank), ("rifle", slots[1] ?? blank), ("pistol", slots[2] ?? blank),
             ("wo1", slots[3] ?? blank), ("wo2", slots[4] ?? blank), ("wo3", slots[5] ?? blank), ("grenade", slots[6] ?? blank),
             ("marine", root), ("marineSO", so), ("marineStates", states));
-        Combat_Marines combat = MarinePart<Combat_Marines>(combatObj, ("marine", root), ("loadout", loadout), ("attackMoveObj", attackMoveObj),
+        Combat_Marines combat = Add<Combat_Marines>(combatObj, ("marine", root), ("loadout", loadout), ("attackMoveObj", attackMoveObj),
             ("attackObj", attackObj), ("init", init), ("marineSO", so));
-        MarinePart<AttackMove>(attackMoveObj, ("marine", root), ("combatMarines", combat), ("loadout", loadout));
-        MarinePart<Attack>(attackObj, ("marine", root), ("combatMarines", combat), ("loadout", loadout), ("marineSO", so));
+        Add<AttackMove>(attackMoveObj, ("marine", root), ("combatMarines", combat), ("loadout", loadout));
+        Add<Attack>(attackObj, ("marine", root), ("combatMarines", combat), ("loadout", loadout), ("marineSO", so));
 
         body.AddComponent<SpriteRenderer>().sprite = Sprite.Create(n);
         Animator bodyAnim = body.AddComponent<Animator>();
-        AnimEvents_Marines animEvents = MarinePart<AnimEvents_Marines>(body, ("marine", root), ("combatObj", combatObj),
+        AnimEvents_Marines animEvents = Add<AnimEvents_Marines>(body, ("marine", root), ("combatObj", combatObj),
             ("corpsePrefab", BuildCorpse(n)));
         foreach (string d in marineDirections)
         {
@@ -168,7 +150,7 @@ public static partial class LevelOne
 
         teleport.AddComponent<SpriteRenderer>().sprite = Sprite.Create("Teleport_Tears");
         MarineClip(teleport.AddComponent<Animator>(), "Teleport_Tears_Lv1", 1.5f, "TeleportPhase1", "TeleportPhase2", "StartMarineFadeIn");
-        TeleportIn teleportIn = MarinePart<TeleportIn>(teleport, ("marine", root));
+        TeleportIn teleportIn = Add<TeleportIn>(teleport, ("marine", root));
 
         fov.tag = "Marine FOV";
         fov.layer = LayerMask.NameToLayer("Marine FOV");
@@ -176,16 +158,16 @@ public static partial class LevelOne
         CircleCollider2D fovCollider = fov.AddComponent<CircleCollider2D>();
         fovCollider.isTrigger = true;
         fovCollider.radius = 8f;
-        FoV_Enemy_Detector detector = MarinePart<FoV_Enemy_Detector>(fov, ("whoAmI", whoAmI));
-        MarinePart<FindTargets>(findTargetsObj, ("loadout", loadout));
+        FoV_Enemy_Detector detector = Add<FoV_Enemy_Detector>(fov, ("whoAmI", whoAmI));
+        Add<FindTargets>(findTargetsObj, ("loadout", loadout));
 
         MovingSO movingSO = Asset<MovingSO>();
         ReticleSingleMarineSO reticleSO = Asset<ReticleSingleMarineSO>();
-        MarinePart<IntermediateMoveAnims>(intermediateObj);
-        MarinePart<IntermediateMove_GE_Listener>(intermediateObj, ("whoAmI", whoAmI)).moveResponse.AddListener(movingSO.MoveCycle);
-        MarinePart<ButtonClick_GE_Listener>(loadoutObj).buttonClickResponse.AddListener(loadout.LoadoutUpdate);
+        Add<IntermediateMoveAnims>(intermediateObj);
+        Add<IntermediateMove_GE_Listener>(intermediateObj, ("whoAmI", whoAmI)).moveResponse.AddListener(movingSO.MoveCycle);
+        Add<ButtonClick_GE_Listener>(loadoutObj).buttonClickResponse.AddListener(loadout.LoadoutUpdate);
 
-        var initL = MarinePart<InitMarines_GE_Listener>(root).initializeResponse;
+        var initL = Add<InitMarines_GE_Listener>(root).initializeResponse;
         initL.AddListener(whoAmI.FirstLevelLoad);
         initL.AddListener(states.Initialize);
         initL.AddListener(combat.Initialize);
@@ -197,75 +179,75 @@ public static partial class LevelOne
         initL.AddListener(stuck.StuckMarinesInitialize);
         initL.AddListener(walk.Initialize);
 
-        MarinePart<LeftClick_GE_Listener>(root, ("listener", root)).leftClickResponse.AddListener(Asset<SelectionSO>().UnitLeftClick);
-        MarinePart<DragSelect_GE_Listener>(root, ("listener", root)).dragSelectResponse.AddListener(Asset<SelectionSO>().DragSelect);
-        MarinePart<RightClickAttack_GE_Listener>(root, ("listener", root)).attackResponse.AddListener(combat.AttackCycle);
-        MarinePart<AttackAnim_GE_Listener>(root, ("listener", root)).attackResponse.AddListener(combat.AttackCycle);
+        Add<LeftClick_GE_Listener>(root, ("listener", root)).leftClickResponse.AddListener(Asset<SelectionSO>().UnitLeftClick);
+        Add<DragSelect_GE_Listener>(root, ("listener", root)).dragSelectResponse.AddListener(Asset<SelectionSO>().DragSelect);
+        Add<RightClickAttack_GE_Listener>(root, ("listener", root)).attackResponse.AddListener(combat.AttackCycle);
+        Add<AttackAnim_GE_Listener>(root, ("listener", root)).attackResponse.AddListener(combat.AttackCycle);
 
         SelectedResponseSO selectedSO = Asset<SelectedResponseSO>();
-        var selected = MarinePart<SelectedMarine_GE_Listener>(root, ("whoAmI", whoAmI)).selectedResponse;
+        var selected = Add<SelectedMarine_GE_Listener>(root, ("whoAmI", whoAmI)).selectedResponse;
         selected.AddListener(selectedSO.SelectedResponseDistro);
         selected.AddListener(selectedSO.ProfileColorChange);
 
         DeselectResponseSO deselectSO = Asset<DeselectResponseSO>();
-        var deselect = MarinePart<DeselectMarine_GE_Listener>(root, ("listener", root)).deselectResponse;
+        var deselect = Add<DeselectMarine_GE_Listener>(root, ("listener", root)).deselectResponse;
         deselect.AddListener(deselectSO.RemoveFromUnitsSelected);
         deselect.AddListener(deselectSO.CircleColorChange);
         deselect.AddListener(deselectSO.ProfileColorChange);
 
-        var deselectAll = MarinePart<DeselectAll_GE_Listener>(root).deselectedResponse;
+        var deselectAll = Add<DeselectAll_GE_Listener>(root).deselectedResponse;
         deselectAll.AddListener(deselectSO, "DeselectAll", root);
         deselectAll.AddListener(circle.DeselectAll);
 
-        var selectAll = MarinePart<SelectAll_GE_Listener>(root).selectAllResponse;
+        var selectAll = Add<SelectAll_GE_Listener>(root).selectAllResponse;
         selectAll.AddListener(circle.SelectAll);
         selectAll.AddListener(selectedSO, "SelectAllProfileColorChange", root);
 
-        var moving = MarinePart<MovingAnim_GE_Listener>(root, ("whoAmI", whoAmI)).moveResponse;
+        var moving = Add<MovingAnim_GE_Listener>(root, ("whoAmI", whoAmI)).moveResponse;
         moving.AddListener(movingSO.MoveCycle);
         moving.AddListener(walk.WalkAfterPause);
 
-        var rightMove = MarinePart<RightClickMove_GE_Listener>(root, ("listener", root)).moveResponse;
+        var rightMove = Add<RightClickMove_GE_Listener>(root, ("listener", root)).moveResponse;
         rightMove.AddListener(movingSO.RightClickMoveCycle);
         rightMove.AddListener(reticleSO.ReticleCycle);
 
-        MarinePart<IdleAnim_GE_Listener>(root, ("listener", root)).idleResponse.AddListener(Asset<IdleSO>().IdleCycle);
+        Add<IdleAnim_GE_Listener>(root, ("listener", root)).idleResponse.AddListener(Asset<IdleSO>().IdleCycle);
 
-        var stop = MarinePart<StopMoving_GE_Listener>(root, ("listener", root)).stopMovingResponse;
+        var stop = Add<StopMoving_GE_Listener>(root, ("listener", root)).stopMovingResponse;
         stop.AddListener(Asset<StopMovingSO>().StopMovingCycle);
         stop.AddListener(reticleSO.DestroyReticle);
         stop.AddListener(walk.WalkSoundOff);
 
-        MarinePart<TakeTurn_GE_Listener>(root).takeTurnresponse.AddListener(combat.CombatLoop);
-        MarinePart<WeaponCooldown_GE_Listener>(root).cooldownResponse.AddListener(combat.EndWeaponCooldown);
-        MarinePart<DeathTyranid_GE_Listener>(root).deadTyranidResponse.AddListener(combat.MyTargetDied);
-        MarinePart<GrenadeAttack_GE_Listener>(root).attackResponse.AddListener(combat.GrenadeTargetCheck);
-        MarinePart<AmmoDepletion_GE_Listener>(root).ammoDepResponse.AddListener(loadout.AmmoDepletion);
-        MarinePart<ArmorUpdate_GE_Listener>(root).armorUpdateResponse.AddListener(armorMarines.UpdateArmorValue);
-        MarinePart<TakeDamageMarines_GE_Listener>(root).takeDamageResponse.AddListener(takingDamage.TakeDamage);
-        MarinePart<Wound_GE_Listener>(root).woundResponse.AddListener(takingDamage.Wounded);
-        MarinePart<Healing_GE_Listener>(root).healingResponse.AddListener(healing.HealingMethod);
-        MarinePart<Teleport_GE_Listener>(root).teleportResponse.AddListener(teleportIn.StartTeleportSequence);
-        MarinePart<FOVReduce_GE_Listener>(root).reduceResponse.AddListener(detector.ReduceFOV);
-        MarinePart<Dodge_GE_Listener>(root).dodgeResponse.AddListener(animEvents.DodgeAttackAnimCall);
-        MarinePart<Pause_GE_Listener>(root).pauseResponse.AddListener(walk.SetPause);
-        MarinePart<ModifyPositions_GE_Listener>(root).modifyResponse.AddListener(whoAmI.ChangeSlotPosition);
+        Add<TakeTurn_GE_Listener>(root).takeTurnresponse.AddListener(combat.CombatLoop);
+        Add<WeaponCooldown_GE_Listener>(root).cooldownResponse.AddListener(combat.EndWeaponCooldown);
+        Add<DeathTyranid_GE_Listener>(root).deadTyranidResponse.AddListener(combat.MyTargetDied);
+        Add<GrenadeAttack_GE_Listener>(root).attackResponse.AddListener(combat.GrenadeTargetCheck);
+        Add<AmmoDepletion_GE_Listener>(root).ammoDepResponse.AddListener(loadout.AmmoDepletion);
+        Add<ArmorUpdate_GE_Listener>(root).armorUpdateResponse.AddListener(armorMarines.UpdateArmorValue);
+        Add<TakeDamageMarines_GE_Listener>(root).takeDamageResponse.AddListener(takingDamage.TakeDamage);
+        Add<Wound_GE_Listener>(root).woundResponse.AddListener(takingDamage.Wounded);
+        Add<Healing_GE_Listener>(root).healingResponse.AddListener(healing.HealingMethod);
+        Add<Teleport_GE_Listener>(root).teleportResponse.AddListener(teleportIn.StartTeleportSequence);
+        Add<FOVReduce_GE_Listener>(root).reduceResponse.AddListener(detector.ReduceFOV);
+        Add<Dodge_GE_Listener>(root).dodgeResponse.AddListener(animEvents.DodgeAttackAnimCall);
+        Add<Pause_GE_Listener>(root).pauseResponse.AddListener(walk.SetPause);
+        Add<ModifyPositions_GE_Listener>(root).modifyResponse.AddListener(whoAmI.ChangeSlotPosition);
 
-        var dead = MarinePart<DeathMarine_GE_Listener>(root).deathMarineResponse;
+        var dead = Add<DeathMarine_GE_Listener>(root).deathMarineResponse;
         dead.AddListener(death.DeathCycle);
         dead.AddListener(death.SlotNumShift);
         dead.AddListener(death.SendEpitaph);
 
-        var toCombat = MarinePart<ExploreToCombat_GE_Listener>(root).eToCResponse;
+        var toCombat = Add<ExploreToCombat_GE_Listener>(root).eToCResponse;
         toCombat.AddListener(Asset<ExploreToCombatSO>(), "EnableCombatScripts", root);
         toCombat.AddListener(init.SetInitiative);
 
-        var toExplore = MarinePart<CombatToExplore_GE_Listener>(root).cToEResponse;
+        var toExplore = Add<CombatToExplore_GE_Listener>(root).cToEResponse;
         toExplore.AddListener(Asset<CombatToExploreSO>(), "DisableCombatScripts", root);
         toExplore.AddListener(init.ResetInitiative);
         toExplore.AddListener(healing.HealAfterBattle);
 
-        MarinePart<SceneLoad_GE_Listener>(root).loadingResponse.AddListener(Asset<SceneLoadingSO>(), "DisableCombatScripts", root);
+        Add<SceneLoad_GE_Listener>(root).loadingResponse.AddListener(Asset<SceneLoadingSO>(), "DisableCombatScripts", root);
 
         if (n == "Cernd")
         {
@@ -295,10 +277,10 @@ public static partial class LevelOne
         corpse.tag = "Deceased";
         corpse.layer = LayerMask.NameToLayer("Interactable");
         corpse.AddComponent<BoxCollider2D>();
-        MarineChild(corpse, "Remains").AddComponent<SpriteRenderer>().sprite = Sprite.Create(marineName + "_Corpse");
-        MarineChild(corpse, "Geneseed").AddComponent<SpriteRenderer>().sprite = Sprite.Create("Geneseed");
-        Geneseed geneseed = MarinePart<Geneseed>(corpse, ("marineName", marineName), ("geneseedItem", item));
-        MarinePart<GrenadeAttack_GE_Listener>(corpse).attackResponse.AddListener(geneseed.GrenadeAttackCheck);
+        Part(corpse, "Remains").AddComponent<SpriteRenderer>().sprite = Sprite.Create(marineName + "_Corpse");
+        Part(corpse, "Geneseed").AddComponent<SpriteRenderer>().sprite = Sprite.Create("Geneseed");
+        Geneseed geneseed = Add<Geneseed>(corpse, ("marineName", marineName), ("geneseedItem", item));
+        Add<GrenadeAttack_GE_Listener>(corpse).attackResponse.AddListener(geneseed.GrenadeAttackCheck);
         return corpse;
     }
 }

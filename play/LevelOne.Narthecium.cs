@@ -8,12 +8,12 @@ public static partial class LevelOne
 {
     static void BuildNarthecium(GameObject cernd, WhoAmI whoAmI, MarineStates states, Animator bodyAnim)
     {
-        Narthecium narthecium = MarinePart<Narthecium>(cernd, ("whoAmI", whoAmI), ("marineStates", states));
+        Narthecium narthecium = Add<Narthecium>(cernd, ("whoAmI", whoAmI), ("marineStates", states));
         // The acks sit on the root, out of the body Animator's reach, so they answer the order itself.
-        var heal = MarinePart<HealingCernd_GE_Listener>(cernd).healingCerndResponse;
+        var heal = Add<HealingCernd_GE_Listener>(cernd).healingCerndResponse;
         heal.AddListener(narthecium.StartHealing);
         heal.AddListener(narthecium, "HealingAck", null);
-        var geneseed = MarinePart<Geneseed_GE_Listener>(cernd).geneseedResponse;
+        var geneseed = Add<Geneseed_GE_Listener>(cernd).geneseedResponse;
         geneseed.AddListener(narthecium.StartCollectingGeneseed);
         geneseed.AddListener(narthecium, "GeneseedAck", null);
 

@@ -7,7 +7,7 @@ public static partial class LevelOne
     {
         foreach (GameObject marine in marinePrefabs)
         {
-            MarinePart<MarineCursorChange>(marine, ("narthecium", Texture2D.Create("narthecium")), ("powerFist", Texture2D.Create("powerFist")));
+            Add<MarineCursorChange>(marine, ("narthecium", Texture2D.Create("narthecium")), ("powerFist", Texture2D.Create("powerFist")));
         }
     }
 }

@@ -37,12 +37,11 @@ public static partial class LevelOne
         TyranidSpawnController spawner = Add<TyranidSpawnController>(trigger);
         Kit.Set(spawner, "pool", pool);
         Kit.Set(spawner, "spawnPoints", Enumerable.Range(0, 5).Select(i => em.transform.GetChild(i).gameObject).ToArray());
-        Kit.Set(Add<EncounterTrigger>(trigger), "spawnCap", 1);
-        Kit.Set(trigger.GetComponent<EncounterTrigger>(), "tySpawnController", spawner);
+        Add<EncounterTrigger>(trigger, ("spawnCap", 1), ("tySpawnController", spawner));
 
         GameObject log = hud.GetComponentsInChildren<TMP_Text>(true).First(t => t.name == "Combat Log").gameObject;
         log.SetActive(false);
-        Add<CombatDialogue_GE_Listener>(log).combatDialogueResponse.AddListener(HudPart<CombatLog>(log, ("logText", log.GetComponent<TMP_Text>())).AddLine);
+        Add<CombatDialogue_GE_Listener>(log).combatDialogueResponse.AddListener(Add<CombatLog>(log, ("logText", log.GetComponent<TMP_Text>())).AddLine);
         log.SetActive(true);
     }
 
@@ -70,22 +69,22 @@ public static partial class LevelOne
         root.AddComponent<CircleCollider2D>().radius = 0.4f;
         root.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
         root.AddComponent<Pathfinding.AIPath>().maxSpeed = d.speed;
-        Tyranid_States states = MarinePart<Tyranid_States>(root);
-        WhoAmITy whoAmI = MarinePart<WhoAmITy>(root);
-        BioformType bioform = MarinePart<BioformType>(root, ("bioform", so),
+        Tyranid_States states = Add<Tyranid_States>(root);
+        WhoAmITy whoAmI = Add<WhoAmITy>(root);
+        BioformType bioform = Add<BioformType>(root, ("bioform", so),
             ("meleeWeapon", TyranidWeapon(t, "Melee", d.melee)), ("rangedWeapon", TyranidWeapon(t, "Ranged", d.ranged)));
-        MarinePart<CollideWithMarine>(root);
-        InitiativeTy init = MarinePart<InitiativeTy>(root, ("bioformSO", so), ("whoAmI", whoAmI));
+        Add<CollideWithMarine>(root);
+        InitiativeTy init = Add<InitiativeTy>(root, ("bioformSO", so), ("whoAmI", whoAmI));
 
-        GameObject sprite = MarineChild(root, "Sprite");
-        GameObject listeners = MarineChild(root, "Listeners");
-        MarineChild(root, "Target Marker").AddComponent<SpriteRenderer>().enabled = false;
+        GameObject sprite = Part(root, "Sprite");
+        GameObject listeners = Part(root, "Listeners");
+        Part(root, "Target Marker").AddComponent<SpriteRenderer>().enabled = false;
         sprite.AddComponent<SpriteRenderer>().sprite = Sprite.Create(t);
         Animator anim = sprite.AddComponent<Animator>();
-        MarinePart<Animation_Methods_Ty>(sprite, ("whoAmITy", whoAmI));
-        MarinePart<AnimEvents_Tyranids>(sprite, ("bioform", so), ("bioformType", bioform), ("tyStates", states));
-        TyranidUnitDeath death = MarinePart<TyranidUnitDeath>(sprite, ("bioform", bioform));
-        NonSynapse_Behavior nsb = MarinePart<NonSynapse_Behavior>(sprite, ("tyStates", states), ("bioform", bioform), ("whoAmI", whoAmI),
+        Add<Animation_Methods_Ty>(sprite, ("whoAmITy", whoAmI));
+        Add<AnimEvents_Tyranids>(sprite, ("bioform", so), ("bioformType", bioform), ("tyStates", states));
+        TyranidUnitDeath death = Add<TyranidUnitDeath>(sprite, ("bioform", bioform));
+        NonSynapse_Behavior nsb = Add<NonSynapse_Behavior>(sprite, ("tyStates", states), ("bioform", bioform), ("whoAmI", whoAmI),
             ("animMethods", sprite), ("initTy", init));
         foreach (string dir in marineDirections)
         {
@@ -102,15 +101,15 @@ public static partial class LevelOne
         }
         MarineClip(anim, "Death_" + t, 1f, "DyingTrue", "DeathRattle", "DyingFalse", "DeathCycle");
 
-        MarinePart<DeathTyranid_GE_Listener>(sprite).deadTyranidResponse.AddListener(death.UnitDeath);
-        MarinePart<SpawnTyranids_GE_Listener>(listeners).spawnTyranidResponse.AddListener(nsb.InitializeTyranid);
-        MarinePart<TakeTurn_GE_Listener>(listeners).takeTurnresponse.AddListener(nsb.CombatLoop);
-        MarinePart<Surround_GE_Listener>(listeners).surroundResponse.AddListener(nsb.SetSurroundData);
-        MarinePart<WeaponCooldown_GE_Listener>(listeners).cooldownResponse.AddListener(nsb.WeaponCooldownEnd);
-        MarinePart<GrenadeAttack_GE_Listener>(listeners).attackResponse.AddListener(nsb.GrenadeTargetCheck);
-        MarinePart<GiveOrders_GE_Listener>(listeners).ordersResponse.AddListener(nsb.ResumeCombatLoop);
-        MarinePart<TyranidCheckTarget_GE_Listener>(listeners).checkResponse.AddListener(nsb.DoIHaveATarget);
-        MarinePart<AttackNearest_GE_Listener>(listeners).attackNearestResponse.AddListener(nsb.AttackNearestMarine);
+        Add<DeathTyranid_GE_Listener>(sprite).deadTyranidResponse.AddListener(death.UnitDeath);
+        Add<SpawnTyranids_GE_Listener>(listeners).spawnTyranidResponse.AddListener(nsb.InitializeTyranid);
+        Add<TakeTurn_GE_Listener>(listeners).takeTurnresponse.AddListener(nsb.CombatLoop);
+        Add<Surround_GE_Listener>(listeners).surroundResponse.AddListener(nsb.SetSurroundData);
+        Add<WeaponCooldown_GE_Listener>(listeners).cooldownResponse.AddListener(nsb.WeaponCooldownEnd);
+        Add<GrenadeAttack_GE_Listener>(listeners).attackResponse.AddListener(nsb.GrenadeTargetCheck);
+        Add<GiveOrders_GE_Listener>(listeners).ordersResponse.AddListener(nsb.ResumeCombatLoop);
+        Add<TyranidCheckTarget_GE_Listener>(listeners).checkResponse.AddListener(nsb.DoIHaveATarget);
+        Add<AttackNearest_GE_Listener>(listeners).attackNearestResponse.AddListener(nsb.AttackNearestMarine);
         return root;
     }
 }

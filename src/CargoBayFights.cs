@@ -41,6 +41,11 @@ public class CargoBayFights : MonoBehaviour
     /// CBtoWSOpen loop ends.
     /// </summary>
     private bool holdoutOngoing = true;
+    /// <summary>
+    /// How long the CBtoWSOpen holdout lasts from its first wave before it reports fight 4.
+    /// </summary>
+    [SerializeField]
+    private float holdoutTime = 60f;
 
     //custom listener events
     public FightOver_GE fightOver;
@@ -206,6 +211,7 @@ public class CargoBayFights : MonoBehaviour
         pool.SpawnTyranid(1, sp5SE);
         pool.SpawnTyranid(2, sp4NE);
         pool.SpawnTyranid(3, sp5SE);
+        StartCoroutine(HoldoutTimer(interlocutor));
         // Unlike the other encounters, this one has no spawn cap and does not check for an empty
         // list. It keeps spawning until HoldoutStopped reports fight 4.
         while (holdoutOngoing)
@@ -225,6 +231,12 @@ public class CargoBayFights : MonoBehaviour
         fightOver.Raise(interlocutor, 3);
         TurnOnSwarmTrigger();
         TurnOffSwitchingDoorsTrigger();
+    }
+
+    private IEnumerator HoldoutTimer(GameObject interlocutor)
+    {
+        yield return new WaitForSeconds(holdoutTime);
+        fightOver.Raise(interlocutor, 4);
     }
 
     public void HoldoutStopped(GameObject obj, int fightNum)

@@ -25,7 +25,7 @@ public class DoorsTests
 
     private static void FightToDialogue(Session session)
     {
-        for (int i = 0; i < 60 && !Kit.Asset<GameStatesSO>().GetDialogue(); i++)
+        for (int i = 0; i < 120 && !Kit.Asset<GameStatesSO>().GetDialogue(); i++)
         {
             session.Wait(1);
         }
@@ -93,5 +93,19 @@ public class DoorsTests
         Assert.Null(GameObject.Find("CBtoER"));
         Assert.NotNull(GameObject.Find("CBtoWS"));
         Assert.Contains(Kit.Asset<ListSO>("tyranidList").gameObjectList, t => t.name.StartsWith("Warrior"));
+    }
+
+    [Fact]
+    public void TheWSHoldoutLastsItsTimeThenEndsInItsDialogue()
+    {
+        Session session = Start();
+        session.Run("key q");
+        session.Run("rclick -21 0");
+        session.Run("key 2");
+        session.Run("key 1");
+        session.Wait(50);
+        Assert.False(Kit.Asset<GameStatesSO>().GetDialogue());
+        FightToDialogue(session);
+        Assert.Equal("The holdout is over. The WS door is clear.\n1. Continue.", Shown());
     }
 }

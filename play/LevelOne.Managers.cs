@@ -280,6 +280,19 @@ public static partial class LevelOne
         return part;
     }
 
+    /// <summary>A marine's or a tyranid's prefab root: tag, layer, tinted sprite, a circle collider, a kinematic body and an AIPath.</summary>
+    static GameObject Actor(string name, string tag, string layer, Color color)
+    {
+        GameObject root = GameObject.CreatePrefab(name);
+        root.tag = tag;
+        root.layer = LayerMask.NameToLayer(layer);
+        root.AddComponent<SpriteRenderer>().color = color;
+        root.AddComponent<CircleCollider2D>().radius = 0.4f;
+        root.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+        root.AddComponent<Pathfinding.AIPath>();
+        return root;
+    }
+
     static BoxCollider2D Box(GameObject parent, string name, string layer, Vector2 at, Vector2 size, bool trigger = false)
     {
         GameObject part = Part(parent, name, at);

@@ -91,13 +91,7 @@ public static partial class LevelOne
         so.portrait = Sprite.Create(n + "_Portrait");
         so.characterSheetPortrait = Sprite.Create(n + "_CharacterSheet");
 
-        GameObject root = GameObject.CreatePrefab(n);
-        root.tag = "Circle";
-        root.layer = LayerMask.NameToLayer("Marine");
-        root.AddComponent<SpriteRenderer>().color = new Color(0.23f, 0.376f, 0.239f, 1);
-        root.AddComponent<CircleCollider2D>().radius = 0.4f;
-        root.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
-        root.AddComponent<Pathfinding.AIPath>();
+        GameObject root = Actor(n, "Circle", "Marine", new Color(0.23f, 0.376f, 0.239f, 1));
 
         GameObject body = Part(root, "Sprite");
         GameObject teleport = Part(root, "Teleport");

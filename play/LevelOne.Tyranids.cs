@@ -62,13 +62,8 @@ public static partial class LevelOne
             = (t, type, d.hp, d.armor, d.init, d.speed, d.hit, d.hitSyn, type == 3 || type == 6);
         (so.meleeAttack, so.rangedAttack) = (t + "_Melee", t + "_Ranged");
 
-        GameObject root = GameObject.CreatePrefab(t);
-        root.tag = "Tyranid";
-        root.layer = LayerMask.NameToLayer("Tyranid");
-        root.AddComponent<SpriteRenderer>().color = new Color(0.8f, 0.1f, 0.1f, 1);
-        root.AddComponent<CircleCollider2D>().radius = 0.4f;
-        root.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
-        root.AddComponent<Pathfinding.AIPath>().maxSpeed = d.speed;
+        GameObject root = Actor(t, "Tyranid", "Tyranid", new Color(0.8f, 0.1f, 0.1f, 1));
+        root.GetComponent<Pathfinding.AIPath>().maxSpeed = d.speed;
         Tyranid_States states = Add<Tyranid_States>(root);
         WhoAmITy whoAmI = Add<WhoAmITy>(root);
         BioformType bioform = Add<BioformType>(root, ("bioform", so),

@@ -15,6 +15,12 @@ public static partial class LevelOne
         Box(render, "Ground", "Ground", Vector2.zero, new Vector2(130, 70));
         Box(render, "Wall North", "Nonpassable", new Vector2(0, 13), new Vector2(44, 1));
         Box(render, "Wall South", "Nonpassable", new Vector2(0, -11), new Vector2(44, 1));
+        // Out of bounds round the bay (past the hallway east of the ER door): a tyranid that walks through a wall dies there.
+        foreach ((string side, Vector2 at, Vector2 size) in new[] { ("North", new Vector2(0, 17), new Vector2(60, 6)),
+            ("South", new Vector2(0, -15), new Vector2(60, 6)), ("West", new Vector2(-27, 1), new Vector2(6, 38)), ("East", new Vector2(30, 1), new Vector2(6, 38)) })
+        {
+            Add<OutOfBounds>(Box(render, "Out Of Bounds " + side, "Ignore Raycast", at, size, true).gameObject);
+        }
         Add<AstarPath>(render);
         Add<SceneLoad_GE_Listener>(render).loadingResponse.AddListener(Add<ScanPathfindingGraph>(render).ScanGraphAtStartUp);
         Part(render, "Cargo Bay FOW", Vector2.zero);

@@ -102,6 +102,7 @@ public static partial class LevelOne
         Add<Surround_GE_Listener>(listeners).surroundResponse.AddListener(nsb.SetSurroundData);
         Add<WeaponCooldown_GE_Listener>(listeners).cooldownResponse.AddListener(nsb.WeaponCooldownEnd);
         Add<GrenadeAttack_GE_Listener>(listeners).attackResponse.AddListener(nsb.GrenadeTargetCheck);
+        Add<FindTargets_GE_Listener>(listeners).findTargetsResponse.AddListener(nsb.FindTargets);
         Add<GiveOrders_GE_Listener>(listeners).ordersResponse.AddListener(nsb.ResumeCombatLoop);
         Add<TyranidCheckTarget_GE_Listener>(listeners).checkResponse.AddListener(nsb.DoIHaveATarget);
         Add<AttackNearest_GE_Listener>(listeners).attackNearestResponse.AddListener(nsb.AttackNearestMarine);

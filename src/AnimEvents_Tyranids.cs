@@ -12,6 +12,7 @@ public class AnimEvents_Tyranids : MonoBehaviour
     [SerializeField] Tyranid_States tyStates;         // reference to the tyStates class
     public SpawnCorpseTy_GE spawnCorpse;
     public ReturnToPool_GE returnToPool;
+    public CombatToExplore_GE cToE;                   // invoke ending combat when no tyranid body is left
 
     public void WalkSound()  // Tyranid walk sound
     {
@@ -115,7 +116,8 @@ public class AnimEvents_Tyranids : MonoBehaviour
 
     /// <summary>
     /// Called at the end of the death animation. The parent is the tyranid root; a corpse is
-    /// spawned and the unit returned to the pool before it is deactivated.
+    /// spawned and the unit returned to the pool before it is deactivated. Combat ends with the
+    /// last body, so no marine can sight a dying tyranid after it.
     /// </summary>
     public void DeathCycle()
     {
@@ -124,6 +126,11 @@ public class AnimEvents_Tyranids : MonoBehaviour
         CorpseSpawn(parent);
         AddToObjectPool(parent);
         DisableGameObject(parent);
+
+        if (GameObject.FindWithTag("Tyranid") == null)   // the last tyranid is gone: back to explore
+        {
+            cToE.Raise();
+        }
     }
 
     void CorpseSpawn(GameObject parent)

@@ -13,6 +13,7 @@ public class NonSynapse_Behavior : MonoBehaviour
     [SerializeField] UtilitiesSO utils;              // reference to the utilities so class
     [SerializeField] TyranidCombatSO tyCombat;       // reference to the Tyranid combat so class
     [SerializeField] TyranidAISO tyranidAI;          // reference to the tyranidAI so class
+    [SerializeField] TearsCombatSO tearsCombat;      // reference to the tears combat so class
     [SerializeField] Tyranid_States tyStates;        // reference to the calling tyranids states
     [SerializeField] BioformType bioform;            // reference to the bioformType class
     [SerializeField] WhoAmITy whoAmI;                // reference to whoAmIClass
@@ -351,6 +352,18 @@ public class NonSynapse_Behavior : MonoBehaviour
         if (utils.DistanceToTarget(tyranid.transform.position, targetLoc) < blastRadius)
         {
             grenadeTargetList.AddToList(tyranid);
+        }
+    }
+
+    /// <summary>
+    /// This tyranid stands in the selected marine's target list while it is in his weapon range.
+    /// </summary>
+    public void FindTargets(FindTargetsEventData findTargetsData)
+    {
+        findTargetsData.targetList.RemoveFromList(tyranid);
+        if (tearsCombat.FindTargets(findTargetsData.attacker, findTargetsData.attackerPos, findTargetsData.attackRange, tyranid) != null)
+        {
+            findTargetsData.targetList.AddToList(tyranid);
         }
     }
 

@@ -14,7 +14,6 @@ public class TyranidUnitDeath : MonoBehaviour
     public RemoveFromInit_GE removeInit;               // invoke removing dead tyranid from initOrder
     public NextAttacker_GE nextAttacker;               // invoke setting the next attacker
     public Synapse_GE synapseGE;                       // invoke event checking synapse count
-    public CombatToExplore_GE cToE;                    // invoke ending combat when no tyranid is left
 
     public void UnitDeath(GameObject deadBug, int type)   // method called from Tyranid_States
     {                                                     // to invoke tyranid death
@@ -41,11 +40,6 @@ public class TyranidUnitDeath : MonoBehaviour
             // The turn is passed on last, after the unit has been taken out of the initiative
             // order and the lists.
             nextAttacker.Raise();                                    // invoke setting next attacker
-
-            if (tyranidList.gameObjectList.Count == 0)                // the last tyranid is gone: back to explore
-            {
-                cToE.Raise();
-            }
         }
     }
 }

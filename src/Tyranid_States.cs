@@ -8,10 +8,17 @@ public class Tyranid_States : MonoBehaviour
     [SerializeField] bool moving;
     [SerializeField] bool attacking;
     [SerializeField] bool dying;
-    // Starts true: nothing initializes it and NonSynapse_Behavior only toggles it around cooldowns.
+    // Starts true: NonSynapse_Behavior only toggles it around cooldowns.
     [SerializeField] bool canAttack = true;
     [SerializeField] bool hasOrders;
     [SerializeField] string orders = "";
+
+    // A tyranid taken from the pool starts with the flags a new one has.
+    void OnEnable() {
+        moving = attacking = dying = hasOrders = false;
+        canAttack = true;
+        orders = "";
+    }
 
     public void SetMovingTrue() {
         moving = true;

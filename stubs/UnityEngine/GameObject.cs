@@ -116,5 +116,13 @@ namespace UnityEngine
                     return go;
             return null;
         }
+
+        public static GameObject FindWithTag(string tag)
+        {
+            foreach (GameObject go in Engine.objects)
+                if (go.tag == tag && go.IsLive)
+                    return go;
+            return null;
+        }
     }
 }

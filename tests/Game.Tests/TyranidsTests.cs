@@ -24,6 +24,11 @@ public class TyranidsTests
         Assert.Contains("Warrior_0</color=#00b100>", log);
         Assert.Contains("Hormagaunt_0</color=#00b100>", log);
 
+        // Killed while its weapon cools down, it comes back from the pool able to attack.
+        while (hormagaunt.GetComponent<Tyranid_States>().GetStateCanAttack())
+        {
+            session.Frames(1);
+        }
         DeathTyranid_GE death = Kit.Asset<DeathTyranid_GE>();
         death.Raise(hormagaunt, 1);
         session.Wait(2);
@@ -32,11 +37,34 @@ public class TyranidsTests
         Assert.Empty(Kit.Asset<ListSO>("hormagaunts").gameObjectList);
         Assert.Equal(new[] { warrior }, Kit.Asset<ListSO>("tyranidList").gameObjectList);
         Assert.True(states.GetCombat());
+        pool.SpawnTyranid(1, em.transform.GetChild(2).gameObject);
+        Assert.True(hormagaunt.activeSelf);
+        int logged = log.Length;
+        session.Wait(10);
+        Assert.Contains("Hormagaunt_0</color=#00b100>", GameObject.Find("Combat Log").GetComponent<TMP_Text>().text.Substring(logged));
+        session.Frames(1);   // past the turn the combat manager handed it at this frame's end
+        death.Raise(hormagaunt, 1);
+        session.Wait(2);
 
+        // Combat ends once, with the last body, though a marine walks past it while it dies.
+        GameObject holder = new GameObject("Ends");
+        holder.SetActive(false);
+        CombatToExplore_GE_Listener ends = holder.AddComponent<CombatToExplore_GE_Listener>();
+        ends.cToE = Kit.Asset<CombatToExplore_GE>();
+        int ended = 0;
+        ends.cToEResponse.AddListener(() => ended++);
+        holder.SetActive(true);
+        GameObject tazok = GameObject.Find("Tazok");
+        tazok.transform.position = warrior.transform.position + new Vector3(15, 0);
         death.Raise(warrior, 3);
+        session.Wait(0.4f);
+        tazok.transform.position = warrior.transform.position;
+        session.Wait(0.2f);
+        Assert.True(states.GetCombat());
         session.Wait(2);
         Assert.False(warrior.activeSelf);
         Assert.True(states.GetExplore());
+        Assert.Equal(1, ended);
     }
 
     [Fact]
@@ -57,5 +85,29 @@ public class TyranidsTests
         Assert.NotNull(second);
         Assert.NotSame(first, second);
         Assert.Contains("against <color=#ff4d4d>" + second.name, GameObject.Find("Combat Log").GetComponent<TMP_Text>().text);
+    }
+
+    [Fact]
+    public void TheSelectedMarineMarksTheTyranidInHisRangeAndOnePastTheWallDies()
+    {
+        Session session = new Session(TextWriter.Null);
+        session.Wait(8);
+        GameObject em = GameObject.Find("Encounter Manager");
+        CargoBayPool pool = em.GetComponent<CargoBayPool>();
+        pool.SpawnTyranid(1, em.transform.GetChild(0).gameObject);
+        pool.SpawnTyranid(2, em.transform.GetChild(3).gameObject);
+        GameObject near = GameObject.Find("Hormagaunt_0"), far = GameObject.Find("Termagant_0");
+        near.transform.position = new Vector3(0, -7);
+
+        session.Run("key 5");
+        session.Wait(0.5f);
+        Assert.Equal(new[] { near }, Kit.Asset<ListSO>("targetList").gameObjectList);
+        Assert.True(near.transform.GetChild(2).GetComponent<SpriteRenderer>().enabled);
+        Assert.False(far.transform.GetChild(2).GetComponent<SpriteRenderer>().enabled);
+
+        far.transform.position = new Vector3(6.93f, 14);
+        session.Wait(2);
+        Assert.False(far.activeSelf);
+        Assert.Equal(new[] { near }, Kit.Asset<ListSO>("tyranidList").gameObjectList);
     }
 }

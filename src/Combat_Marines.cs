@@ -253,10 +253,11 @@ public class Combat_Marines : MonoBehaviour
 
     private void AoEEffect(int result)
     {
-        // Area weapons show their effect on a miss too, since the grenade still lands.
+        // Area weapons show their effect on a miss too, since the grenade still lands. No target
+        // is passed, so the flash goes where the grenade lands, not on a target kept from before.
         if (result == NORMAL_HIT || result == MISS || result == CRIT_HIT)
         {
-            weaponEffect.Raise(marine, target);
+            weaponEffect.Raise(marine, null);
         }
     }
 

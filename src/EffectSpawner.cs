@@ -18,10 +18,11 @@ public class EffectSpawner : MonoBehaviour
         StartCoroutine(Blast(Instantiate(explosionPrefab, obj.transform.position, Quaternion.identity)));
     }
 
-    //WeaponEffect_GE_Listener
+    //WeaponEffect_GE_Listener: a grenade has no tyranid target, so its flash goes where its blast lands.
     public void WeaponEffect(GameObject marine, GameObject tyranid)
     {
-        StartCoroutine(Blast(Instantiate(weaponEffectPrefab, tyranid.transform.position, Quaternion.identity)));
+        Vector3 at = tyranid != null ? tyranid.transform.position : (Vector3)marine.GetComponentInChildren<Combat_Marines>().GetGrenadeTargetLoc();
+        StartCoroutine(Blast(Instantiate(weaponEffectPrefab, at, Quaternion.identity)));
     }
 
     //SpawnCorpseTy_GE_Listener: the corpse stays where the tyranid fell.

@@ -51,7 +51,8 @@ public class WeaponsTests
     [Fact]
     public void KrakGrenadeAmongTwoTyranidsHyperfragAndRangeDisks()
     {
-        Session session = new Session(TextWriter.Null);
+        StringWriter output = new StringWriter();
+        Session session = new Session(output);
         session.Wait(8);
         GameObject[] termagants = TwoTermagantsTogether(session);
         Assert.True(Kit.Asset<GameStatesSO>().GetCombat());
@@ -70,6 +71,7 @@ public class WeaponsTests
         Assert.Equal("1", Ammo("Grenade Button"));
         Assert.False(blast.enabled);
         Assert.Equal("Krak_Grenade", AudioSource.history.Last(s => s.EndsWith("_Grenade") || s == "Clank"));
+        Assert.DoesNotContain("Exception", output.ToString());
         string log = GameObject.Find("Combat Log").GetComponent<TMP_Text>().text;
         Assert.All(termagants, t => Assert.Matches("with Krak Grenade for .* damage against <color=#00b100>" + t.name, log));
 

@@ -52,6 +52,7 @@ public class Narthecium : MonoBehaviour {
                     // below.
                     healsRemaining--;
                     me.GetComponentInChildren<Loadout>().HealingUsed();
+                    ammoDepGE.Raise(me);
                     healingGE.Raise(needsHealing);
                     //Narthecium
                     string healMsg = "<color=#ff4d4d>Cernd</color=#ff4d4d> heals <color=#ff4d4d>" +

@@ -32,6 +32,7 @@ public class NartheciumTests
         Assert.Equal(10, adalon.GetComponent<WhoAmI>().GetHealth());
         Assert.Equal(2, narthecium.GetHealsRemaining());
         Assert.Equal(2, Kit.Get<int>(GameObject.Find("Cernd").GetComponentInChildren<Loadout>(), "caWO1"));
+        Assert.Equal("2", GameObject.Find("Weapon Option 1 Button").GetComponentInChildren<TMP_Text>().text);
         Assert.Contains("heals <color=#ff4d4d>Adalon </color=#ff4d4d> and has 2 heals remaining.", Log());
         Assert.Contains("Healing_Marine", AudioSource.history);
         Assert.Contains(AudioSource.history, s => s.StartsWith("HealAck_"));

@@ -43,7 +43,8 @@ public static partial class LevelOne
         marineDied.AddListener(tpk, "TPKCheck", null);
         // A dead marine leaves the tyranids that targeted him to pick another.
         marineDied.AddListener(Asset<TyranidCheckTarget_GE>(), "Raise", null);
-        marineDied.AddListener(Add<MarineDeathCleanUp>(gsm), "MarineCleanUp", null);
+        // After the deaths: combat's end sweeps up any fallen marine still standing.
+        Add<CombatToExplore_GE_Listener>(gsm).cToEResponse.AddListener(Add<MarineDeathCleanUp>(gsm).MarineCleanUp);
         return gsm;
     }
 

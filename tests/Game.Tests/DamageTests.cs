@@ -28,6 +28,7 @@ public class DamageTests
         hit.Raise(anarg, 1);
         session.Wait(2);
         Assert.Equal(0, anarg.GetComponent<WhoAmI>().GetHealth());
+        Assert.Single(AudioSource.history, "Anarg_Death");
         Assert.Single(log.text.Split("\n"), line => line.Contains("Anarg</color=#ff4d4d>: The Rage takes me... for Sanguinius!"));
         Assert.Contains("Anarg</color=#ff4d4d> has joined his soul to the Angel.", log.text);
         Assert.Equal(Color.gray, profile.GetChild(4).GetComponent<Image>().color);

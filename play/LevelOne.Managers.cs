@@ -100,6 +100,7 @@ public static partial class LevelOne
         Add<RemoveFromInit_GE_Listener>(cm).removeResponse.AddListener(manager.RemoveFromInitiativeList);
         Add<NextAttacker_GE_Listener>(cm).nextesponse.AddListener(manager.SetNextAttackerTrue);
         Add<ReceiveOrders_GE_Listener>(cm).ordersResponse.AddListener(orders.SortTheOrders);
+        Add<GiveOrders_GE_Listener>(cm).ordersResponse.AddListener(orders.GiveTheOrders);
         Add<Assassinate_GE_Listener>(cm).assassinateResponse.AddListener(Asset<TyranidAISO>().AssassinateManuever);
         Add<GrenadeDraw_GE_Listener>(cm).drawResponse.AddListener(blast.BlastRadiusCycle);
         Add<HyperfragDraw_GE_Listener>(cm).drawResponse.AddListener(blast.HyperfragBlastCycle);

@@ -10,6 +10,28 @@ public class OrdersSort : MonoBehaviour
     [SerializeField] GameObject carnifexPen;
     [SerializeField] GameObject assassinate;
     [SerializeField] GameObject aloneInTheDark;
+    [SerializeField] TyranidAISO tyAISO;
+
+    /// <summary>
+    /// Answers GiveOrders_GE: each manoeuvre whose slot is free goes to the marine its picker names,
+    /// in the order the switch below lists them. The pen has no picker of its own; it takes the
+    /// marine whose mean distance CalculateLargestAverageDistance measures, the most isolated one.
+    /// </summary>
+    public void GiveTheOrders()
+    {
+        if (lowArmorAttack.GetComponent<LowArmorAttack>().LowArmorAttackReady())
+        {
+            tyAISO.LowArmorAttackManuever(tyAISO.AttackLowArmorMarine());
+        }
+        if (carnifexPen.GetComponent<CarnifexPen>().CarnifexPenAvailable())
+        {
+            tyAISO.CarnifexPen(tyAISO.AloneInTheDark());
+        }
+        if (aloneInTheDark.GetComponent<AloneInTheDark>().AloneAvailable())
+        {
+            tyAISO.AloneInTheDarkManuever(tyAISO.AloneInTheDark());
+        }
+    }
 
     public void SortTheOrders(GameObject tyranid, string orders)
     {

@@ -58,4 +58,41 @@ public class TyranidsTests
         Assert.NotSame(first, second);
         Assert.Contains("against <color=#ff4d4d>" + second.name, GameObject.Find("Combat Log").GetComponent<TMP_Text>().text);
     }
+
+    [Fact]
+    public void AWarriorsTurnSendsGauntsAroundTheLowestArmourMarineAndTheyFightToTheEndOfCombat()
+    {
+        Session session = new Session(TextWriter.Null);
+        session.Wait(8);
+        GameObject em = GameObject.Find("Encounter Manager");
+        foreach (int type in new[] { 1, 2, 3 })
+        {
+            em.GetComponent<CargoBayPool>().SpawnTyranid(type, em.transform.GetChild(2).gameObject);
+        }
+        // The lowest-armour marine of the frame in which the warrior's GiveOrders_GE gives the orders.
+        Tyranid_States hormagaunt = GameObject.Find("Hormagaunt_0").GetComponent<Tyranid_States>();
+        GameObject lowest = null;
+        for (int i = 0; i < 1000 && !hormagaunt.GetHasOrders(); i++)
+        {
+            lowest = Kit.Asset<TyranidAISO>().AttackLowArmorMarine();
+            session.Frames(1);
+        }
+        foreach (string name in new[] { "Hormagaunt_0", "Termagant_0" })
+        {
+            GameObject gaunt = GameObject.Find(name);
+            Assert.Equal("Low Armor Attack", gaunt.GetComponent<Tyranid_States>().GetOrders());
+            Assert.Same(lowest, gaunt.GetComponentInChildren<NonSynapse_Behavior>().GetTargetMarineObj());
+        }
+
+        Kit.Asset<GameStatesSO>().SetMarineAI();
+        foreach (GameObject marine in Kit.Asset<ListSO>("unitList").gameObjectList)
+        {
+            marine.GetComponent<MarineStates>().SetMarineAITrue();
+        }
+        for (int i = 0; i < 120 && !Kit.Asset<GameStatesSO>().GetExplore(); i++)
+        {
+            session.Wait(1);
+        }
+        Assert.True(Kit.Asset<GameStatesSO>().GetExplore());
+    }
 }

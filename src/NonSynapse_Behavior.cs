@@ -65,9 +65,13 @@ public class NonSynapse_Behavior : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// A turn handed out just before this tyranid was killed is not taken, so nothing cuts off its
+    /// death animation.
+    /// </summary>
     public void CombatLoop(GameObject attacker)         // combat loop after initial attack move
     {
-        if (attacker == tyranid)
+        if (attacker == tyranid && !tyStates.GetStateDying())
         {
             StartCoroutine(CombatLoopCorotuine());
         }

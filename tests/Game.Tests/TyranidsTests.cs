@@ -42,11 +42,10 @@ public class TyranidsTests
         int logged = log.Length;
         session.Wait(10);
         Assert.Contains("Hormagaunt_0</color=#00b100>", GameObject.Find("Combat Log").GetComponent<TMP_Text>().text.Substring(logged));
-        session.Frames(1);   // past the turn the combat manager handed it at this frame's end
-        death.Raise(hormagaunt, 1);
+        death.Raise(warrior, 3);
         session.Wait(2);
 
-        // Combat ends once, with the last body, though a marine walks past it while it dies.
+        // Combat ends once, with the last body, though it was handed a turn as it died and a marine walks past it.
         GameObject holder = new GameObject("Ends");
         holder.SetActive(false);
         CombatToExplore_GE_Listener ends = holder.AddComponent<CombatToExplore_GE_Listener>();
@@ -55,14 +54,15 @@ public class TyranidsTests
         ends.cToEResponse.AddListener(() => ended++);
         holder.SetActive(true);
         GameObject tazok = GameObject.Find("Tazok");
-        tazok.transform.position = warrior.transform.position + new Vector3(15, 0);
-        death.Raise(warrior, 3);
+        tazok.transform.position = hormagaunt.transform.position + new Vector3(15, 0);
+        death.Raise(hormagaunt, 1);
+        Kit.Asset<TakeTurn_GE>().Raise(hormagaunt);
         session.Wait(0.4f);
-        tazok.transform.position = warrior.transform.position;
+        tazok.transform.position = hormagaunt.transform.position;
         session.Wait(0.2f);
         Assert.True(states.GetCombat());
         session.Wait(2);
-        Assert.False(warrior.activeSelf);
+        Assert.False(hormagaunt.activeSelf);
         Assert.True(states.GetExplore());
         Assert.Equal(1, ended);
     }

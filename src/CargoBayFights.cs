@@ -161,10 +161,15 @@ public class CargoBayFights : MonoBehaviour
 
     /// <summary>
     /// Ignores its argument and always blows the CBtoER door, whichever door's fight came first.
+    /// The door opens once: Find skips it once it is blown, so a later start does nothing.
     /// </summary>
     public void CBtoEROpenStarter(GameObject interlocutor)
     {
-        StartCoroutine(CBtoEROpen(GameObject.Find("CBtoER")));
+        var door = GameObject.Find("CBtoER");
+        if (door != null)
+        {
+            StartCoroutine(CBtoEROpen(door));
+        }
     }
 
     private IEnumerator CBtoEROpen(GameObject interlocutor)

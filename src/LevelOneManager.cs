@@ -58,12 +58,14 @@ public class LevelOneManager : MonoBehaviour
         }
     }
 
-    //DoorRC_GE_Listener: the clicked door's dialogue goes by the door's name.
+    //DoorRC_GE_Listener: the clicked door's dialogue goes by the door's name and state: one entry while
+    //fight 1 is ahead, one once fight 1 is over and the door is still sealed, one once the door is open.
     public void DoorClicked(GameObject door)
     {
         SetDoorClicked(door.name);
         dialogueStart.Raise();
-        dialogue.Raise(door.name, door);
+        string state = GetDoorOpen(door.name) ? "DoorOpen" : GetFight1Complete() ? "Fight1Complete" : "";
+        dialogue.Raise(door.name + state, door);
     }
 
     public void SetDoorOpen(string name)

@@ -48,10 +48,10 @@ public class DialogueTests
         GameStatesSO states = Kit.Asset<GameStatesSO>();
 
         Kit.Asset<DialogueStart_GE>().Raise();
-        Kit.Asset<Dialogue_GE>().Raise("CBtoER", GameObject.Find("Cernd"));
+        Kit.Asset<Dialogue_GE>().Raise("CBtoERDoorOpen", GameObject.Find("Cernd"));
         session.Run("key 5");
         Assert.StartsWith("The door marked ER.", Shown());
-        session.Run("key 3");
+        session.Run("key 2");
         Assert.StartsWith("The squad leaves the cargo bay", Shown());
 
         session.Run("key 1");

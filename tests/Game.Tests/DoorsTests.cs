@@ -11,9 +11,9 @@ public class DoorsTests
     }
 
     // The marines fight on their own (the HUD's Marine AI and each marine's toggle on); waits until a dialogue comes up.
-    private static Session Start()
+    private static Session Start(TextWriter log = null)
     {
-        Session session = new Session(TextWriter.Null);
+        Session session = new Session(log ?? TextWriter.Null);
         session.Wait(3);
         Kit.Asset<GameStatesSO>().SetMarineAI();
         foreach (GameObject marine in Kit.Asset<ListSO>("unitList").gameObjectList)
@@ -32,9 +32,10 @@ public class DoorsTests
     }
 
     [Fact]
-    public void DoorDialogueLeadsToTheFightThePostFightDialogueTheBlownDoorAndTheExit()
+    public void DoorDialogueLeadsToTheFightThePostFightDialogueTheBlownDoorButNoWayThroughASealedDoor()
     {
-        Session session = Start();
+        StringWriter log = new StringWriter();
+        Session session = Start(log);
         GameStatesSO states = Kit.Asset<GameStatesSO>();
         LevelOneManager level = GameObject.Find("Encounter Manager").GetComponent<LevelOneManager>();
 
@@ -43,7 +44,7 @@ public class DoorsTests
 
         session.Run("key q");
         session.Run("rclick 21 0");
-        Assert.StartsWith("The door marked ER.", Shown());
+        Assert.Equal("The door marked ER. Its seal is scorched but holding.\n1. Cut through the seal.\n2. Leave it.", Shown());
         Assert.True(level.GetDoorClicked("CBtoER"));
         session.Run("key 1");
         session.Run("key 1");
@@ -54,8 +55,12 @@ public class DoorsTests
         session.Run("key 1");
 
         session.Run("key q");
-        session.Run("rclick 21 0");
+        session.Run("rclick -21 0");
+        Assert.Equal("The door marked WS. Its seal is scorched but holding.\n1. Open the door and hold it.\n2. Leave it.", Shown());
         session.Run("key 2");
+        session.Run("rclick 21 0");
+        Assert.Equal("The door marked ER. Its seal is cut through.\n1. Blow the door open.\n2. Go through the door.\n3. Leave it.", Shown());
+        session.Run("key 1");
         session.Wait(6);
         GameObject cernd = GameObject.Find("Cernd");
         session.Run("key 1");
@@ -63,15 +68,21 @@ public class DoorsTests
         Assert.Null(GameObject.Find("CBtoER Sight Blocker"));
         Assert.Equal("Fall_Cernd", cernd.GetComponentInChildren<Animator>().CurrentState);
         Assert.Equal(10, cernd.GetComponent<WhoAmI>().GetHealth());
+        // Gesen steps into the switching doors trigger, still on from fight 1; the blown door is not blown again.
+        session.Run("key 5");
+        for (int i = 0; i < 10 && GameObject.Find("Switching Doors Trigger") != null; i++)
+        {
+            session.Run("rclick -10 0");
+            session.Wait(2);
+        }
         FightToDialogue(session);
         Assert.Equal("The ER doorway is clear.\n1. Continue.", Shown());
         Assert.True(level.GetFight2Complete());
         session.Run("key 1");
 
         session.Run("rclick -21 0");
-        session.Run("key 3");
-        session.Run("key 1");
-        Assert.Equal("End of the demo.\n1. End.", Shown());
+        Assert.DoesNotContain("Go through the door.", Shown());
+        Assert.DoesNotContain("Exception", log.ToString());
     }
 
     [Fact]

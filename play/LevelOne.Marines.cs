@@ -30,20 +30,20 @@ public static partial class LevelOne
         BaseWeaponSO krak = MarineWeapon<GrenadeLAoE_Weapon>("Krak Grenade", 6, 3, 4, 9, 19, 3f, 2, 1);
         BaseWeaponSO fragstorm = MarineWeapon<GrenadeLAoE_Weapon>("Fragstorm Grenade Launcher", 8, 0, 2, 6, 19, 3f, 4, 2);
         BaseWeaponSO boltPistol = MarineWeapon<PistolSTSD_Weapon>("Bolt Pistol", 5, 1, 2, 6, 20, 1.5f, 12);
-        BaseWeaponSO knife = MarineWeapon<MeleeSTSD_Weapon>("Combat Knife", 1, 0, 1, 5, 19, 1.5f);
+        BaseWeaponSO knife = MarineWeapon<MeleeSTSD_Weapon>("Combat Knife", 2, 0, 1, 5, 19, 1.5f);
         BaseWeaponSO boltgun = MarineWeapon<RifleSTSD_Weapon>("Boltgun", 8, 1, 3, 8, 20, 2f, 30);
 
         marinePrefabs = new[]
         {
             BuildMarine("Cernd", 1, 4, 3, "Pistol", "The Emperor's gift is returned to the Chapter.",
-                MarineWeapon<MeleeSTSD_Weapon>("Chainsword", 1, 1, 2, 7, 19, 2f), null, boltPistol,
+                MarineWeapon<MeleeSTSD_Weapon>("Chainsword", 2, 1, 2, 7, 19, 2f), null, boltPistol,
                 MarineWeapon<WO1STSDWeapon>("Narthecium", 2, 0, 1, 3, 20, 3f, 3), null, null, frag),
             BuildMarine("Adalon", 2, 4, 4, "Rifle", "My bolter falls silent, brothers.",
                 knife, boltgun, boltPistol, MarineWeapon<WO1STSDWeapon>("Boltgun Burst", 8, 1, 4, 10, 19, 3f, 30), null, null, krak),
             BuildMarine("Anarg", 3, 5, 2, "Melee", "The Rage takes me... for Sanguinius!",
-                MarineWeapon<MeleeSTSD_Weapon>("Chainaxe", 1, 2, 3, 9, 18, 2f), null, null, null, null, null, frag),
+                MarineWeapon<MeleeSTSD_Weapon>("Chainaxe", 2, 2, 3, 9, 18, 2f), null, null, null, null, null, frag),
             BuildMarine("Tazok", 4, 5, 1, "Rifle", "Hold the line without me.",
-                MarineWeapon<MeleeSTSD_Weapon>("Power Fist", 1, 3, 4, 10, 19, 3f),
+                MarineWeapon<MeleeSTSD_Weapon>("Power Fist", 2, 3, 4, 10, 19, 3f),
                 MarineWeapon<RifleSTSD_Weapon>("Heavy Bolter", 10, 2, 4, 10, 20, 3f, 20), null, null, null, null, fragstorm),
             BuildMarine("Gesen", 5, 3, 3, "WO1", "One last shot, and the dark.",
                 knife, null, boltPistol, MarineWeapon<WO1STSDWeapon>("Stalker Bolt Rifle", 12, 2, 3, 9, 18, 2.5f, 15),

@@ -27,7 +27,7 @@ public static partial class LevelOne
         new[] { "CBtoER2", "The cutter bites into the seal. Something stirs behind the squad.", "Ready weapons." },
         new[] { "CBtoEROpen", "Charges set on the ER door. The squad takes cover.", "Detonate." },
         new[] { "CBtoERExit", "The squad leaves the cargo bay through the ER door.", "Go." },
-        new[] { "CBtoEROpenOver", "The ER doorway is clear.", "Continue." },
+        new[] { "CBtoEROpenOver", "The ER doorway is clear.", "Continue.\nGo through the doorway.>CBtoERExit" },
         new[] { "CBtoWS", "The door marked WS. Its seal is scorched but holding.",
             "Cut through the seal.>CBtoWS2\nOpen the door and hold it.>CBtoWSOpen\nLeave it." },
         new[] { "CBtoWSFight1Complete", "The door marked WS. Its seal is scorched but holding.",

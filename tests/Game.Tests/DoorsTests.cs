@@ -32,7 +32,7 @@ public class DoorsTests
     }
 
     [Fact]
-    public void DoorDialogueLeadsToTheFightThePostFightDialogueTheBlownDoorButNoWayThroughASealedDoor()
+    public void DoorDialogueLeadsToTheFightThePostFightDialogueTheBlownDoorAndTheWayOutButNoWayThroughASealedDoor()
     {
         StringWriter log = new StringWriter();
         Session session = Start(log);
@@ -76,12 +76,13 @@ public class DoorsTests
             session.Wait(2);
         }
         FightToDialogue(session);
-        Assert.Equal("The ER doorway is clear.\n1. Continue.", Shown());
+        Assert.Equal("The ER doorway is clear.\n1. Continue.\n2. Go through the doorway.", Shown());
         Assert.True(level.GetFight2Complete());
+        session.Run("key 2");
         session.Run("key 1");
-
-        session.Run("rclick -21 0");
-        Assert.DoesNotContain("Go through the door.", Shown());
+        session.Wait(1);
+        Assert.Contains("log: Game is over", log.ToString());
+        Assert.Equal("End of the demo.\n1. End.", Shown());
         Assert.DoesNotContain("Exception", log.ToString());
     }
 

@@ -106,7 +106,11 @@ public partial class Session
                     output.WriteLine("no button " + rest);
                     break;
                 }
-                Safe(button.onClick.Invoke);
+                // As in the game, the pointer reaches a button through its collider: a disabled one (an emptied or hidden slot) takes no press.
+                if (button.GetComponentInChildren<Collider2D>()?.enabled != false)
+                {
+                    Safe(button.onClick.Invoke);
+                }
                 Frames(Settle);
                 break;
             case "wait" when n.Length == 1 && !float.IsNaN(n[0]):

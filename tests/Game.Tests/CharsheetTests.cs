@@ -12,7 +12,8 @@ public class CharsheetTests
     [Fact]
     public void SheetSwitchesMarineTogglesAIShowsTooltipAndLore()
     {
-        Session session = new Session(TextWriter.Null);
+        StringWriter output = new StringWriter();
+        Session session = new Session(output);
         session.Wait(3);
         session.Run("key 1");
         session.Run("key c");
@@ -46,6 +47,14 @@ public class CharsheetTests
 
         session.Run("key c");
         Assert.False(sheet.enabled);
+
+        // Gesen's death empties slot 5: its collider is off, so a press on it does nothing.
+        Kit.Asset<TakeDamageMarines_GE>().Raise(GameObject.Find("Gesen"), 13);
+        session.Wait(2);
+        session.Run("key c");
+        session.Run("button CS Profile 5");
+        Assert.Equal("Anarg", Text("Name Plate"));
+        Assert.DoesNotContain("Exception", output.ToString());
     }
 
     [Fact]

@@ -16,8 +16,9 @@ public class AnimEvents_Tyranids : MonoBehaviour
 
     public void WalkSound()  // Tyranid walk sound
     {
-        // Sets the component's own name field to the clip name before playing it; any type not
-        // listed plays no sound.
+        // A local name holds the clip name, so the object keeps its own; any type not listed
+        // plays no sound.
+        string name;
         switch (bioform.type)
         {
             case (int)NameType.HORMAGAUNT:

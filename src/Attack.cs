@@ -62,6 +62,7 @@ public class Attack : MonoBehaviour
 
         attackRoll = combatManager.AttackRollCalc();
         int critRange = loadout.weaponData.criticalRange;
+        toHitMod = 0;
         // A roll of 1 and rolls at or above the critical range skip the skill modifier, and the
         // clamp to 2..critRange-1 keeps a modified roll from becoming a fumble or a critical.
         if (attackRoll != 1 && attackRoll < critRange) // Modifier for skill
@@ -88,8 +89,7 @@ public class Attack : MonoBehaviour
     private int RiflePenalty()
     {
         int adjustedRoll = Mathf.Clamp(attackRoll - 4, 2, 15);
-        // toHitMod is only reassigned on the skill-modifier path, so without that path the penalty
-        // accumulates on the previous value.
+        // toHitMod starts each attack at 0, or at the skill modifier on that path.
         toHitMod -= 4;
         return adjustedRoll;
     }
@@ -130,12 +130,12 @@ public class Attack : MonoBehaviour
         int damage;
         if (baseWeapon is MeleeSTSD_Weapon)
         {
-            // The int Random.Range excludes the upper bound, so maxDmg itself is never rolled.
-            damage = Random.Range(loadout.weaponData.minDmg, loadout.weaponData.maxDmg) + dmgMod;
+            // The int Random.Range excludes the upper bound, so + 1 lets maxDmg itself be rolled.
+            damage = Random.Range(loadout.weaponData.minDmg, loadout.weaponData.maxDmg + 1) + dmgMod;
         }
         else
         {
-            damage = Random.Range(loadout.weaponData.minDmg, loadout.weaponData.maxDmg);
+            damage = Random.Range(loadout.weaponData.minDmg, loadout.weaponData.maxDmg + 1);
         }
         switch (result)
         {
@@ -158,6 +158,7 @@ public class Attack : MonoBehaviour
 
     private void GrenadeDamageCalc(int result, int attackRoll, int armorPen, string weaponName)
     {
+        if (result == CRIT_MISS) tearsCombatSO.GrenadeCritMiss(marine, dud);
         if (grenadeTargetList.gameObjectList.Count > 0)
         {
             foreach (GameObject target in grenadeTargetList.gameObjectList)
@@ -169,18 +170,17 @@ public class Attack : MonoBehaviour
                     case CRIT_HIT:
                         // A critical grenade both adds maxDmg and doubles the damage iterations
                         // for every target in the blast.
-                        damage = loadout.weaponData.maxDmg + Random.Range(loadout.weaponData.minDmg, loadout.weaponData.maxDmg);
+                        damage = loadout.weaponData.maxDmg + Random.Range(loadout.weaponData.minDmg, loadout.weaponData.maxDmg + 1);
                         iterations = loadout.weaponData.damageIterations * 2;
                         tearsCombatSO.GrenadeDamage(marine, target, attackRoll, damage, armorPen, iterations, weaponName, toHitMod);
                         break;
                     case CRIT_MISS:
-                        damage = Random.Range(loadout.weaponData.minDmg, loadout.weaponData.maxDmg);
+                        damage = Random.Range(loadout.weaponData.minDmg, loadout.weaponData.maxDmg + 1);
                         iterations = loadout.weaponData.damageIterations;
-                        tearsCombatSO.GrenadeCritMiss(marine, dud);
                         tearsCombatSO.GrenadeDamage(marine, target, attackRoll, damage, armorPen, iterations, weaponName, toHitMod);
                         break;
                     default:
-                        damage = Random.Range(loadout.weaponData.minDmg, loadout.weaponData.maxDmg);
+                        damage = Random.Range(loadout.weaponData.minDmg, loadout.weaponData.maxDmg + 1);
                         iterations = loadout.weaponData.damageIterations;
                         tearsCombatSO.GrenadeDamage(marine, target, attackRoll, damage, armorPen, iterations, weaponName, toHitMod);
                         break;

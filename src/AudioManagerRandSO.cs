@@ -88,6 +88,8 @@ public class AudioManagerRandSO : ScriptableObject
     public TearsWeaponSounds[] tearsWeaponSounds;
 
     [SerializeField] GameStatesSO gameStates;
+    // The misc sources PauseMiscSounds paused, for ResumeMiscSounds.
+    private HashSet<AudioSource> pausedMiscSources = new HashSet<AudioSource>();
 
     /// <summary>
     /// Builds the audio sources for one group, picked by the exact name of the given object. A name
@@ -233,6 +235,7 @@ public class AudioManagerRandSO : ScriptableObject
             // named "Bob" with a roll of 2 plays "Bob_ack2".
             int randomInt = UnityEngine.Random.Range(1, 4);
             Play(selectedMarine.name + "_ack" + randomInt);
+            return;
         }
 
         // When the whole squad is selected, the squad line plays only when the given unit is Cernd
@@ -457,8 +460,7 @@ public class AudioManagerRandSO : ScriptableObject
     }
 
     /// <summary>
-    /// Only sources that are playing are paused, so stopped sounds stay at time 0 and are not
-    /// picked up by resume.
+    /// Only sources that are playing are paused, and only those are picked up by resume.
     /// </summary>
     public void PauseMiscSounds()
     {
@@ -467,6 +469,7 @@ public class AudioManagerRandSO : ScriptableObject
             if (sound.source != null && sound.source.isPlaying)
             {
                 sound.source.Pause();
+                pausedMiscSources.Add(sound.source);
             }
         }
     }
@@ -475,10 +478,9 @@ public class AudioManagerRandSO : ScriptableObject
     {
         foreach (MiscSounds sound in miscSounds)
         {
-            // A paused source keeps its position, while a stopped source goes back to 0. Checking
-            // that time is above 0 resumes only the paused sounds, not ones that were stopped or
-            // never played.
-            if (sound.source != null && !sound.source.isPlaying && sound.source.time > 0)
+            // Only the sounds PauseMiscSounds paused are resumed, even one paused at time 0 as it
+            // started; ones that were stopped or never played are not.
+            if (sound.source != null && pausedMiscSources.Remove(sound.source))
             {
                 sound.source.UnPause();
             }

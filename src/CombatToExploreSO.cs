@@ -12,7 +12,7 @@ public class CombatToExploreSO : ScriptableObject
 
     /// <summary>
     /// Find runs when the asset loads, and may run before the scene holding "Combat Manager"
-    /// exists; the cached reference can then be null or stale.
+    /// exists; EndCombatManager finds it again while the cached reference is null or destroyed.
     /// </summary>
     void OnEnable()
     {
@@ -28,6 +28,10 @@ public class CombatToExploreSO : ScriptableObject
 
     public void EndCombatManager()
     {
+        if (combatManager == null)
+        {
+            combatManager = GameObject.Find("Combat Manager");
+        }
         combatManager.GetComponent<Combat_Manager>().enabled = false;
     }
 

@@ -153,7 +153,8 @@ public class Combat_Manager : MonoBehaviour
 
 
                     GameObject myTurn = attacker.attacker;
-                    bool ready = ReadyToAttack(myTurn);
+                    // A unit destroyed since the snapshot passes its turn on.
+                    bool ready = myTurn != null && ReadyToAttack(myTurn);
                     // One frame end passes between the readiness check and the event.
                     yield return new WaitForEndOfFrame();
 

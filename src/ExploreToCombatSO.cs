@@ -17,6 +17,11 @@ public class ExploreToCombatSO : ScriptableObject
 
     public void StartCombatManager()
     {
+        // Found again when the asset loaded before the scene, or the scene was reloaded.
+        if (combatManager == null)
+        {
+            combatManager = GameObject.Find("Combat Manager");
+        }
         combatManager.GetComponent<Combat_Manager>().enabled = true;
     }
 }

@@ -24,7 +24,7 @@ public class FOW_BuilderSO : ScriptableObject
                 Vector2 valueToAdd = new Vector2(x, y);
                 Vector2 pos = bottomLeftFOW + valueToAdd;
                 GameObject foggy =
-                    Instantiate(fogOfWar, pos, Quaternion.Euler(Vector3.forward), context.transform).gameObject;
+                    Instantiate(fogOfWar, pos, Quaternion.identity, context.transform).gameObject;
 
                 // The name encodes grid coordinates so other code can locate a tile by name.
                 foggy.name = "Fog_X" + x + "Y" + y;

@@ -19,7 +19,7 @@ public class FOW_CargoBay_GridBuild : MonoBehaviour
                 {
                     Vector2 localPos = new Vector2(j, i);
                     Vector2 worldPos = origin + localPos;
-                    var fog = Instantiate(fogOfWar, worldPos, Quaternion.Euler(Vector3.forward), transform);
+                    var fog = Instantiate(fogOfWar, worldPos, Quaternion.identity, transform);
                     // The name records the grid coordinates, for example Fog_X1Y0 at world
                     // position (-59, -30).
                     fog.name = "Fog_X" + j + "Y" + i;

@@ -55,9 +55,9 @@ public class Movement_Modifications : MonoBehaviour
             yield return new WaitForSeconds(0.1f);   // update every .1 sec
 
             myPos = transform.position;              // set vector2 for tyranid position again
+            dest = aiPath.destination;               // set vector2 for tyranid destination
 
-            // Facing is only updated when more than 2 units from dest; dest is never assigned
-            // here, so it stays at its default.
+            // Facing is only updated when more than 2 units from dest.
             if (utils.DistanceToTarget(myPos, dest) > 2)  // if this gameObject is more than 2 away from dest
             {
                 Vector2 forward = aiPath.desiredVelocity.normalized;

@@ -129,9 +129,8 @@ public class MovingSO : ScriptableObject
         // -1.
         int totalUnits = unitList.gameObjectList.Count;
         int index = unitList.gameObjectList.IndexOf(marine);
-        // Integer division happens before the multiply: with 7 units the step is 360 / 7 = 51
-        // degrees, not 51.4.
-        float angle = 360 / totalUnits * index;
+        // Float division, so with 7 units the step is 360 / 7 = 51.4 degrees.
+        float angle = 360f / totalUnits * index;
         // Each marine takes a point 1.9 units from the target, rotated by its own slot angle
         // around the z axis.
         Vector3 offset = Vector2.right * 1.9f;

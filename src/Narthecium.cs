@@ -67,19 +67,22 @@ public class Narthecium : MonoBehaviour {
                 }
             }
             else {
-                // Attacking, or either marine dying, abandons the heal and clears specMove.
+                // Attacking, or either marine dying, abandons the heal, clears specMove and
+                // restores AI control as StopHealMove does.
                 marineStates.SetSpecMoveFalse();
-                healing = false;
+                StopHealMove();
             }
             yield return null;
         }
     }
 
     public void StartHealing(GameObject marine) {
-        healing = true;
         // The AI state is cached before being switched off, so StopHealMove and a finished heal
-        // can restore it.
-        cacheMarineAI = marineStates.GetMarineAI(); //onDeath AI set false - error check
+        // can restore it; a heal still pending keeps the state it cached.
+        if (!healing) {
+            cacheMarineAI = marineStates.GetMarineAI(); //onDeath AI set false - error check
+        }
+        healing = true;
         if (marineStates.GetMarineAI()) {
             marineStates.SetMarineAIFalse();
         }

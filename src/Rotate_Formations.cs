@@ -104,10 +104,10 @@ public class Rotate_Formations : MonoBehaviour {
         //While right-clicked, rotate the formation so one of the reticles always follows mouse.
         if (targetLoc != origin && movement != targetLoc && greenListRotate != null && !hit && !gameStates.GetDialogue()) {
 
-            // Compares absolute coordinates, so the rotation direction depends on which quadrant
-            // the points lie in, not only on mouse direction.
-            float moveX = Mathf.Abs(targetLoc.x) - Mathf.Abs(movement.x);
-            float moveY = Mathf.Abs(targetLoc.y) - Mathf.Abs(movement.y);
+            // Compares the signed coordinates, so the rotation direction follows the mouse in
+            // every quadrant.
+            float moveX = targetLoc.x - movement.x;
+            float moveY = targetLoc.y - movement.y;
 
             // A 0.1 dead zone on x stops rotation for small moves; y only has to be outside plus
             // or minus 0.1.
@@ -147,8 +147,11 @@ public class Rotate_Formations : MonoBehaviour {
     void SendLocationData (int slotNum, GameObject marine) {
 
         // Lookup by name relies on the name given in ReticleGreenRotate; a slot with no reticle
-        // gives null here.
+        // gives null here, and that marine is not sent.
         GameObject slotReticle = GameObject.Find("Slot" + slotNum + "_greenReticleRotate");
+        if (slotReticle == null) {
+            return;
+        }
 
         moveData.mover = marine;
         moveData.moverPos = marine.transform.position;

@@ -60,12 +60,12 @@ public class SelectionSO : ScriptableObject
 
     public void ShiftClickSelect(GameObject unitToAdd, GameObject profile)
     {
-        // With nothing selected, a shift-click only clears and does not select the clicked marine.
+        // With nothing selected, a shift-click clears and then selects the clicked marine.
         if(unitsSelected.gameObjectList.Count == 0)
         {
             deselectAll.Raise();
         }
-        else if(!unitsSelected.gameObjectList.Contains(unitToAdd))
+        if(!unitsSelected.gameObjectList.Contains(unitToAdd))
         {
             selectedEventData.selected = unitToAdd;
             selectedEventData.selectedProfile = profile;

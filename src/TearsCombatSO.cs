@@ -132,10 +132,9 @@ public class TearsCombatSO : ScriptableObject
         // fire even if the hit does not kill.
         CheckForAssassinate(marine, tyranid, attackDamage);
 
-        // Compares the already reduced damage against the remaining armor. With armor 3 after
-        // penetration, damage 5 becomes 2, which is less than 3, so the hit is logged as dealing
-        // no damage.
-        if (attackDamage >= tyranidArmor)
+        // Armor has already been taken off, so any damage left hurts. With armor 3 after
+        // penetration, damage 5 becomes 2, and 2 damage is dealt.
+        if (attackDamage > 0)
         {
             // AmIADeadBug receives the damage and reports whether the tyranid died. On a kill,
             // deathTy is raised instead of nextAttacker, so the turn does not advance from this
@@ -482,7 +481,7 @@ public class TearsCombatSO : ScriptableObject
         attackDamage -= tyranidArmor;
         CheckForAssassinate(marine, target, attackDamage);
 
-        if (attackDamage >= tyranidArmor)
+        if (attackDamage > 0)
         {
             if (target.GetComponentInChildren<NonSynapse_Behavior>().AmIADeadBug(attackDamage) == false)
             {

@@ -18,9 +18,8 @@ public class TooltipSystem : MonoBehaviour
             } else {
                 _instance = this;
             }
-            // Set even on a duplicate being destroyed, so current points at the last one to wake,
-            // not at _instance.
-            current = this;
+            // A duplicate being destroyed leaves current on the one that stays.
+            current = _instance;
         }
 
     public static void Show(string content){

@@ -419,7 +419,7 @@ public class TyranidAISO : ScriptableObject
 
     /// <summary>
     /// Picks from marines in both unit lists. Random.Range with int arguments excludes the maximum,
-    /// so the index stays within 0 to Count - 1.
+    /// so the index stays within 0 to Count - 1. Returns null when both lists are empty.
     /// </summary>
     public GameObject AttackRandomMarine()
     {
@@ -428,7 +428,7 @@ public class TyranidAISO : ScriptableObject
 
         int max = units.Count;
         int selectedMarine = Random.Range(0, max);
-        GameObject targetMarine = units[selectedMarine];
+        GameObject targetMarine = max > 0 ? units[selectedMarine] : null;
         units.Clear();
         return targetMarine;
     }
@@ -516,8 +516,8 @@ public class TyranidAISO : ScriptableObject
                 }
             }
  
-            // Divides by the number of other marines, not by the total.
-            float averageDistance = totalDistance / (unitList.gameObjectList.Count - 1);
+            // Divides by the number of other marines, not by the total; a lone marine gets 0.
+            float averageDistance = totalDistance / Mathf.Clamp(unitList.gameObjectList.Count - 1, 1, unitList.gameObjectList.Count);
 
             if (averageDistance > maxAverageDistance)
             {
@@ -557,7 +557,7 @@ public class TyranidAISO : ScriptableObject
                 }
             }
 
-            float averageDistance = totalDistance / (unitList.gameObjectList.Count - 1);
+            float averageDistance = totalDistance / Mathf.Clamp(unitList.gameObjectList.Count - 1, 1, unitList.gameObjectList.Count);
 
             if (averageDistance > maxAverageDistance)
             {

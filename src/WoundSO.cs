@@ -28,12 +28,12 @@ public class WoundSO : ScriptableObject
 
     /// <summary>
     /// Rerolls 1 to 4 until CheckForWound returns false, then records that location. If
-    /// CheckForWound returns true for all four values, this loop never ends.
+    /// CheckForWound returns true for all four values, there is no location left and no roll.
     /// </summary>
     private void WoundRoll(GameObject marine)
     {
         WhoAmI whoAmI = marine.GetComponent<WhoAmI>();
-        bool wounded = true;
+        bool wounded = !(whoAmI.CheckForWound(1) && whoAmI.CheckForWound(2) && whoAmI.CheckForWound(3) && whoAmI.CheckForWound(4));
         
         while (wounded)
         {

@@ -31,6 +31,8 @@ public class CharsheetTests
         Assert.False(cernd.GetMarineAI());
 
         GameObject tooltip = GameObject.Find("HUD").GetComponent<TooltipSystem>().tooltip.gameObject;
+        // A second TooltipSystem waking is destroyed, and the tooltips stay on the first.
+        new GameObject("Second Tooltip System").AddComponent<TooltipSystem>();
         session.Run("hover Inventory Slot 1");
         session.Wait(1);
         Assert.True(tooltip.activeSelf);

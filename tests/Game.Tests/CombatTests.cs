@@ -37,6 +37,7 @@ public class CombatTests
         em.GetComponent<CargoBayPool>().SpawnTyranid(2, em.transform.GetChild(2).gameObject);
         tyranid = Assert.Single(tyranids);
         tyranid.GetComponent<Pathfinding.AIPath>().maxSpeed = 0;
+        Kit.Set(tyranid.GetComponentInChildren<NonSynapse_Behavior>(), "health", 30);
         session.Wait(2);
         at = tyranid.transform.position;
         session.Run("key 1");
@@ -46,5 +47,16 @@ public class CombatTests
         session.Run(string.Format(CultureInfo.InvariantCulture, "rclick {0} {1}", at.x, at.y));
         session.Wait(10);
         Assert.Matches("Anarg </color=#ff4d4d>.* with Chainaxe", GameObject.Find("Combat Log").GetComponent<TMP_Text>().text);
+
+        // Damage left after the armour hurts, from a shot or a grenade: 5 against a warrior's armour 3 deals 2.
+        em.GetComponent<CargoBayPool>().SpawnTyranid(3, em.transform.GetChild(2).gameObject);
+        GameObject warrior = GameObject.Find("Warrior_0");
+        NonSynapse_Behavior bug = warrior.GetComponentInChildren<NonSynapse_Behavior>();
+        TearsCombatSO tears = Kit.Asset<TearsCombatSO>();
+        tears.NormalHit(GameObject.Find("Gesen"), warrior, 10, 5, 0, "Bolt Pistol", 0, 0);
+        Assert.Equal(10, Kit.Get<int>(bug, "health"));
+        tears.GrenadeDamage(GameObject.Find("Tazok"), warrior, 10, 5, 0, 1, "Frag Grenade", 0);
+        Assert.Equal(8, Kit.Get<int>(bug, "health"));
+        Assert.Contains("for <color=#add8e6>2</color=#add8e6> damage against <color=#00b100>Warrior_0", GameObject.Find("Combat Log").GetComponent<TMP_Text>().text);
     }
 }

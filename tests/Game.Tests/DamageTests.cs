@@ -50,6 +50,7 @@ public class DamageTests
         Assert.True(GameObject.Find("Game Over Panel").activeInHierarchy);
         Assert.True(Kit.Asset<GameStatesSO>().GetPause());
         Assert.Equal(0f, Time.timeScale);
+        Assert.Null(Kit.Asset<TyranidAISO>().AttackRandomMarine());
     }
 
     [Fact]
@@ -69,5 +70,13 @@ public class DamageTests
         }
         Kit.Asset<TakeDamageMarines_GE>().Raise(gesen, 1);
         Assert.Equal(10, whoAmI.GetHealth());
+
+        // With three wounds in every part, a wound check that hits finds no part left to wound.
+        MarineSO gesenSO = Kit.Asset<MarineSO>("Gesen");
+        gesenSO.armWound = gesenSO.legWound = gesenSO.headWound = 3;
+        Kit.Asset<TakeDamageMarines_GE>().Raise(gesen, 1);
+        Kit.Asset<TakeDamageMarines_GE>().Raise(gesen, 1);
+        Assert.Equal(6, whoAmI.GetHealth());
+        Assert.Equal(3, gesenSO.headWound);
     }
 }

@@ -60,6 +60,16 @@ public class NartheciumTests
         Assert.False(body.GetComponent<Collider2D>().enabled);
         session.Run("rclick -3 0");
         Assert.Single(Kit.Asset<InventorySO>().itemList);
+
+        // A heal given up as its marine falls gives Cernd his AI back.
+        MarineStates cernd = GameObject.Find("Cernd").GetComponent<MarineStates>();
+        cernd.SetMarineAITrue();
+        Kit.Asset<TakeDamageMarines_GE>().Raise(adalon, 6);
+        session.Run("rclick 3 0");
+        Assert.False(cernd.GetMarineAI());
+        Kit.Asset<TakeDamageMarines_GE>().Raise(adalon, 12);
+        session.Wait(1);
+        Assert.True(cernd.GetMarineAI());
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -21,9 +22,17 @@ public class PauseTests
         Assert.Equal(0f, Time.timeScale);
         Assert.True(GameObject.Find("Pause Canvas").GetComponent<SpriteRenderer>().enabled);
         Assert.Equal(paused, cernd.transform.position);
+        // Cernd's answer to a heal ordered in the pause waits for the resume, then plays.
+        Kit.Asset<TakeDamageMarines_GE>().Raise(GameObject.Find("Adalon"), 6);
+        session.Run("button Weapon Option 1 Button");
+        session.Run("rclick 3 0");
+        MiscSounds ack = Kit.Asset<AudioManagerRandSO>().miscSounds.Single(m => m.name == AudioSource.history.Last());
+        Assert.StartsWith("HealAck_", ack.name);
+        Assert.False(ack.source.isPlaying);
 
         session.Run("button Pause Button");
         session.Wait(0.3f);
+        Assert.True(ack.source.isPlaying);
         Assert.Equal(1f, Time.timeScale);
         Assert.False(GameObject.Find("Pause Canvas").GetComponent<SpriteRenderer>().enabled);
         Assert.True(cernd.transform.position.x > paused.x);

@@ -47,6 +47,10 @@ public class SelectTests
         Assert.Empty(Selected());
         session.Run("click 6 6");
         Assert.Empty(Selected());
+        session.Run("hold left shift");
+        session.Run("click 0 3");
+        session.Run("release left shift");
+        Assert.Equal(new[] { "Anarg" }, Selected());
 
         session.Run("key q");
         Assert.Equal(5, Selected().Length);

@@ -146,5 +146,13 @@ public class TyranidsTests
             session.Wait(1);
         }
         Assert.True(Kit.Asset<GameStatesSO>().GetExplore());
+
+        // The last marine standing is the one alone in the dark.
+        var marines = Kit.Asset<ListSO>("unitList").gameObjectList;
+        while (marines.Count > 1)
+        {
+            Kit.Asset<TakeDamageMarines_GE>().Raise(marines[0], 13);
+        }
+        Assert.Same(marines[0], Kit.Asset<TyranidAISO>().AloneInTheDark());
     }
 }

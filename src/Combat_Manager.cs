@@ -315,30 +315,30 @@ public class Combat_Manager : MonoBehaviour
         if(roll >= minHit && roll < crit)
         {
             //Hit
-            return 1;
+            return NORMAL_HIT;
         }
 
         // Excluding 1 here lets a natural 1 below minHit reach the critical-failure check.
         if(roll < minHit && roll > 1)
         {
             //Miss
-            return 2;
+            return MISS;
         }
 
         if(roll >= crit)
         {
             //Critical
-            return 3;
+            return CRIT_HIT;
         }
 
         if(roll == 1)
         {
             //Crit Fail
-            return 4;
+            return CRIT_MISS;
         }
 
         //Miss
-        return 2;
+        return MISS;
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using UnityEngine;
+using static Combat_Manager;
 
 /// <summary>
 /// Shared combat resolver: rolls, picks the hit outcome, and reports it through the assigned game
@@ -37,16 +38,16 @@ public class TyranidCombatSO : ScriptableObject
 
         switch (result)
         {
-            case 1:
+            case NORMAL_HIT:
                 NormalHit(tyranid, targetMarine, attackRoll, armorPen, minDmg, maxDmg, damageIterations, weaponName, mod);
                 break;
-            case 2:
+            case MISS:
                 NormalMiss(tyranid, targetMarine, attackRoll, weaponName, mod);
                 break;
-            case 3:
+            case CRIT_HIT:
                 CritHit(tyranid, targetMarine, armorPen, minDmg, maxDmg, damageIterations, weaponName);
                 break;
-            case 4:
+            case CRIT_MISS:
                 CritMiss(tyranid, targetMarine, weaponName);
                 break;
         }

@@ -191,17 +191,17 @@ public class Combat_Manager : MonoBehaviour
             bool aliveCheck = MarineAliveCheck(myTurn);
             bool hasTarget;
             
-            Combat_Marines marine = myTurn.GetComponentInChildren<Combat_Marines>();
-            Loadout script = myTurn.GetComponentInChildren<Loadout>();
+            Combat_Marines combatMarines = myTurn.GetComponentInChildren<Combat_Marines>();
+            Loadout loadout = myTurn.GetComponentInChildren<Loadout>();
             
             // Grenade-armed marines need a grenade target and are never given an AI-chosen target.
-            if(script.weaponData.weaponType == "Grenade")
+            if(loadout.weaponData.weaponType == "Grenade")
             {
-                hasTarget = marine.HasGrenadeTarget();
+                hasTarget = combatMarines.HasGrenadeTarget();
             }
             else
             {
-                hasTarget = marine.GetTarget();
+                hasTarget = combatMarines.GetTarget();
             }
             
             MarineStates marineStates = myTurn.GetComponent<MarineStates>();
@@ -215,10 +215,10 @@ public class Combat_Manager : MonoBehaviour
             }
             // AI targeting needs the global and per-marine AI flags on and no AI move delay
             // active. The nearest tyranid becomes the target and the marine counts as ready.
-            if(aliveCheck && !hasTarget && marineCanAttack && !marineAttacking && !marineDying && gameStates.GetMarineAI() && marineStates.GetMarineAI() && !marineStates.GetDelayAIMoving() && script.weaponData.weaponType != "Grenade")
+            if(aliveCheck && !hasTarget && marineCanAttack && !marineAttacking && !marineDying && gameStates.GetMarineAI() && marineStates.GetMarineAI() && !marineStates.GetDelayAIMoving() && loadout.weaponData.weaponType != "Grenade")
             {
                 GameObject tyranid = tearsCombat.AttackNearestTyranid(myTurn.transform.position);
-                marine.SetTargetMarineAI(tyranid);
+                combatMarines.SetTargetMarineAI(tyranid);
                 ready = true;
             }
         }

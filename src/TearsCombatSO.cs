@@ -58,9 +58,7 @@ public class TearsCombatSO : ScriptableObject
         // Points from the tyranid to the marine, so the raycast below negates it to aim from the
         // marine toward the tyranid.
         Vector2 direction = (marineLoc - tyranidLoc).normalized;
-        // Despite its name, this holds the straight-line distance between the two units and is
-        // compared against rayDistance below.
-        float accuracy = Vector2.Distance(marineLoc, tyranidLoc);
+        float distance = Vector2.Distance(marineLoc, tyranidLoc);
         
         // The ray only checks that something on the Tyranid layer lies along the line; it does not
         // check that the hit is this tyranid. The list count check means nothing is targetable
@@ -71,7 +69,7 @@ public class TearsCombatSO : ScriptableObject
             // Reached when the ray hit but rayDistance is no greater than the distance to this
             // tyranid. The target is dimmed, its third child's marker is hidden, and no target is
             // returned.
-            if(rayDistance <= accuracy)
+            if(rayDistance <= distance)
             {
                 if (unitsSelected.gameObjectList.Contains(marine) == true)
                 {

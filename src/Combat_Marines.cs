@@ -234,10 +234,9 @@ public class Combat_Marines : MonoBehaviour
     public void EndWeaponCooldown(WeaponCooldownEventData weaponCooldown)
     {
         GameObject attacker = weaponCooldown.attacker;
-        GameObject currentMarine = this.marine;
         
         // The cooldown end is broadcast to all marines; only the matching attacker re-enables.
-        if (attacker == currentMarine)
+        if (attacker == marine)
         {
             marineStates.SetCanAttackTrue();
         }
@@ -245,7 +244,6 @@ public class Combat_Marines : MonoBehaviour
 
     public void StopMovingDataConversion()
     {
-        GameObject marine = this.marine;
         moveData.mover = marine;
         moveData.listener = marine;
         stopMovingGE.Raise(moveData);

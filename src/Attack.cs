@@ -225,8 +225,8 @@ public class Attack : MonoBehaviour
     {
         int newDirection = Random.Range(0, 8) * 45;
         float newDirectionRad = Mathf.Deg2Rad * newDirection;
-        float locX = currentLoc.x + ((float)missedBy / 2) * Mathf.Cos(newDirectionRad);
-        float locY = currentLoc.y + ((float)missedBy / 2) * Mathf.Sin(newDirectionRad);
+        float locX = currentLoc.x + (missedBy / 2) * Mathf.Cos(newDirectionRad);
+        float locY = currentLoc.y + (missedBy / 2) * Mathf.Sin(newDirectionRad);
         Vector2 newLoc = new Vector2(locX, locY);
         combatMarines.SetGrenadeLoc(newLoc);
     }

@@ -77,8 +77,7 @@ public class Attack : MonoBehaviour
         // critical down to a normal one (clamped 2..15).
         if (loadout.HasProximityPenalty() && distanceBetweenTargets <= 2)
         {
-            int adjustedRoll = RiflePenalty();
-            attackRoll = adjustedRoll;
+            attackRoll = RiflePenalty();
         }
         // 8 is the hit threshold passed to HitOrMiss; GrenadeLocationModifier measures a miss's
         // scatter from the same number.

@@ -30,11 +30,11 @@ public class NartheciumInput : MonoBehaviour
         {
             GameObject marine = unitsSelected.gameObjectList[0];
             GameObject hitObj = hit.collider.gameObject;
-            string markType = marine.GetComponentInChildren<Loadout>().GetLoadoutType();
+            string loadoutType = marine.GetComponentInChildren<Loadout>().GetLoadoutType();
             WhoAmI hitWhoAmI;
 
             // Healing also needs the "WO1" loadout type.
-            if(markType != "WO1")
+            if(loadoutType != "WO1")
             {
                 return;
             }
@@ -92,8 +92,8 @@ public class NartheciumInput : MonoBehaviour
         if(unitsSelected.gameObjectList[0].name == "Cernd")
         {
             GameObject marine = unitsSelected.gameObjectList[0];
-            string markType = marine.GetComponentInChildren<Loadout>().GetLoadoutType();
-            if(markType != "WO1")
+            string loadoutType = marine.GetComponentInChildren<Loadout>().GetLoadoutType();
+            if(loadoutType != "WO1")
             {
                 return;
             }

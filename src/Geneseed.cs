@@ -22,10 +22,8 @@ public class Geneseed : MonoBehaviour {
         }
         if (withSanguinius.gameObjectList.Count > 0) {
             foreach (GameObject marine in withSanguinius.gameObjectList) {
-                // This local marineName shadows the serialized field and holds the listed marine's
-                // name.
-                string marineName = marine.name;
-                if (marineName == "Cernd") {
+                string deadMarineName = marine.name;
+                if (deadMarineName == "Cernd") {
                     TurnOffCorpse();
                     break;
                 }

@@ -30,8 +30,8 @@ public class MarineDeath : MonoBehaviour {
             unitsSelected.RemoveFromList(marine);
             animSO.Death(marine);
             marine.GetComponent<MarineStates>().ResetBoolsOnDeath();
-            var getProfile = profileObj.GetComponent<SpawnProfiles>();
-            marineProfile = getProfile.GetProfile();
+            var spawnProfiles = profileObj.GetComponent<SpawnProfiles>();
+            marineProfile = spawnProfiles.GetProfile();
             // The portrait's children are found by index (3 border, 4 picture, 5 context menu), so
             // reordering the profile prefab breaks this.
             marineProfile.transform.GetChild(3).gameObject.SetActive(false);            //toggles "Selected Border"

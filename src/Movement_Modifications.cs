@@ -63,7 +63,7 @@ public class Movement_Modifications : MonoBehaviour
                 Vector2 forward = aiPath.desiredVelocity.normalized;
                 // Converts the heading to degrees in 0 to 360; for example, a heading of (0, -1)
                 // gives -90 + 360 = 270.
-                float angle = (Mathf.Atan2(forward.y, forward.x) * 57.295776f + 360f) % 360f;
+                float angle = (Mathf.Atan2(forward.y, forward.x) * Mathf.Rad2Deg + 360f) % 360f;
                 animTy.MoveTyranids(angle, type);
             }
         }

@@ -257,15 +257,15 @@ public class NonSynapse_Behavior : MonoBehaviour
         synapse = gameStates.GetSynapse();                   // get synapse state
         int attackRoll = combatManager.AttackRollCalc();     // call combat manager's AttackRollCalc to get dX roll for hit
         int critRange = bioform.GetCritThreatRange();        // get critThreatRange
-        // init stays 0 without synapse; with synapse it is the difference between the normal and
+        // mod stays 0 without synapse; with synapse it is the difference between the normal and
         // synapse hit thresholds, for example 5 - 3 = 2.
-        int init = 0;                                        // declare initiative as zero
+        int mod = 0;                                         // declare the roll modifier as zero
         int hitOrMiss;                                       // hit result
 
         if (synapse)
         {
             int hit = bioform.GetMinHitSynapse();            // get minHitSynapse from bioform
-            init = bioform.GetMinHitInstinct() - bioform.GetMinHitSynapse();   // get modifier value
+            mod = bioform.GetMinHitInstinct() - bioform.GetMinHitSynapse();    // get modifier value
             hitOrMiss = combatManager.HitOrMiss(attackRoll, hit, critRange);   // call combat manager's HitOrMiss to get result
         }
         else
@@ -277,7 +277,7 @@ public class NonSynapse_Behavior : MonoBehaviour
         // The cooldown starts before the result is resolved, so the attack is locked out even if
         // the target dies from this hit.
         WeaponCooldownStart(attackRoll);
-        tyCombat.HitResultSort(tyranid, targetMarine, hitOrMiss, attackRoll, init);  // call combatSO to sort result
+        tyCombat.HitResultSort(tyranid, targetMarine, hitOrMiss, attackRoll, mod);   // call combatSO to sort result
     }
 
     public void WeaponCooldownEnd(WeaponCooldownEventData weaponCooldownData)

@@ -24,8 +24,8 @@ public class TyranidUnitDeath : MonoBehaviour
             removeInit.Raise(deadBug);                    // invoke remove from initOrder
             tyranidList.TyranidRemove(deadBug, type);     // invoke remove from tyranidList
 
-            // Types 3 and 6 trigger a synapse count check when they die.
-            if (type == 3 || type == 6)
+            // Warriors and neurothropes trigger a synapse count check when they die.
+            if (type == (int)NameType.WARRIOR || type == (int)NameType.NEUROTHROPE)
             {
                 synapseGE.Raise();                        // invoke synapse count check
             }

@@ -16,14 +16,14 @@ public class BioformsSO : ScriptableObject
     public float speed;
 
     /// <summary>
-    /// Holds a number whose meaning is set by the code that reads it.
+    /// The tyranid type, 1 to 6 as NameType numbers them.
     /// </summary>
     public int type;
 
     public bool synapse;
 
     /// <summary>
-    /// Separate hit values apply against normal and synapse targets.
+    /// Separate hit values apply without synapse and while a synapse bioform lives.
     /// </summary>
     public int hitsOnNormal;
 

@@ -13,13 +13,13 @@ public class ReticleSingleMarineSO : ScriptableObject
     /// </summary>
     public void ReticleCycle(MovementEventData moveData)
     {
-        GameObject rayTarget = moveData.mover;
-        GameObject pathNode = moveData.listener;
-        if (rayTarget == pathNode)
+        GameObject mover = moveData.mover;
+        GameObject listener = moveData.listener;
+        if (mover == listener)
         {
             foreach (GameObject unit in unitsSelected.gameObjectList)
             {
-                if (unit == rayTarget)
+                if (unit == mover)
                 {
                     InstantiateReticle(moveData);
                 }
@@ -40,16 +40,16 @@ public class ReticleSingleMarineSO : ScriptableObject
 
     public void DestroyReticle(MovementEventData moveData)
     {
-        GameObject rayTarget = moveData.mover;
-        GameObject pathNode = moveData.listener;
+        GameObject mover = moveData.mover;
+        GameObject listener = moveData.listener;
 
-        if (rayTarget == pathNode)
+        if (mover == listener)
         {
-            string mover = moveData.mover.name;
+            string marineName = moveData.mover.name;
 
             // Only the five named marines are handled; any other mover leaves its reticle in
             // place.
-            switch (mover)
+            switch (marineName)
             {
                 case "Adalon":
                     Destroy(GameObject.Find("Adalon_reticle"));

@@ -23,13 +23,13 @@ public class StopMovingSO : ScriptableObject
 
     public void StopMovingCycle(MovementEventData moveData)
     {
-        GameObject rayTarget = moveData.mover;
-        GameObject pathNode = moveData.listener;
+        GameObject mover = moveData.mover;
+        GameObject listener = moveData.listener;
         // Ignores events meant for other listeners; only the mover's own notification clears its
         // moving state.
-        if(rayTarget == pathNode)
+        if(mover == listener)
         {
-            rayTarget.GetComponent<MarineStates>().SetMovingFalse();
+            mover.GetComponent<MarineStates>().SetMovingFalse();
         }
     }
 

@@ -168,14 +168,14 @@ public class WhoAmI : MonoBehaviour
         if(me.name != "Anarg"){
             Pathfinding.AIPath ai = me.GetComponent<Pathfinding.AIPath>();
             float temp = marineSO.startingSpeed;
-            float snupin = marineSO.legWound * 0.20f;
-            ai.maxSpeed = temp - snupin;
+            float speedChange = marineSO.legWound * 0.20f;
+            ai.maxSpeed = temp - speedChange;
             marineSO.initiativeMod = initMod + (-1 * marineSO.legWound);
         } else {
             Pathfinding.AIPath ai = me.GetComponent<Pathfinding.AIPath>();
             float temp = marineSO.startingSpeed;
-            float snupin = marineSO.legWound * 0.10f;
-            ai.maxSpeed = temp + snupin;
+            float speedChange = marineSO.legWound * 0.10f;
+            ai.maxSpeed = temp + speedChange;
             marineSO.initiativeMod = initMod + marineSO.legWound;
         }
     }

@@ -49,13 +49,13 @@ public class AnimEvents_Marines : MonoBehaviour
         // The sound key is built from the parent object's name, so renaming that object changes
         // which clip is requested.
         string marineBase = gameObject.transform.parent.name;
-        string marineBaseCheck = marine.GetComponentInChildren<Loadout>().weaponData.weaponType;
+        string weaponType = marine.GetComponentInChildren<Loadout>().weaponData.weaponType;
         // Gesen picks a per-weapon-type sound and falls back to WO1 for unknown types; Adalon only
         // special-cases WO1; every other base plays its generic rifle sound.
         switch (marineBase)
         {
             case "Gesen":
-                switch (marineBaseCheck)
+                switch (weaponType)
                 {
                     case "WO1":
                         WO1Sound();
@@ -71,7 +71,7 @@ public class AnimEvents_Marines : MonoBehaviour
                         return;
                 }
             case "Adalon":
-                switch (marineBaseCheck)
+                switch (weaponType)
                 {
                     case "WO1":
                         WO1Sound();

@@ -27,7 +27,7 @@ public class SpawnMarines : MonoBehaviour {
         Vector3 dropDeploy = gameObject.transform.position;
 
         //Cernd spawned at dropDeploy position
-        GameObject marine1 = Instantiate(cernd, dropDeploy, Quaternion.identity) as GameObject;
+        GameObject marine1 = Instantiate(cernd, dropDeploy, Quaternion.identity);
         marine1.name = "Cernd";
         // Cernd is added first, so he is at index 0 of unitList.
         unitList.AddToList(marine1);                                  //adds to Marines == 0
@@ -47,22 +47,22 @@ public class SpawnMarines : MonoBehaviour {
 
             switch (i) {
                 case 1:  //Adalon
-                    NewMarine = Instantiate(adalon, spawnPoint, Quaternion.identity) as GameObject;
+                    NewMarine = Instantiate(adalon, spawnPoint, Quaternion.identity);
                     NewMarine.name = "Adalon";
                     unitList.AddToList(NewMarine);
                     break;
                 case 2:  //Anarg
-                    NewMarine = Instantiate(anarg, spawnPoint, Quaternion.identity) as GameObject;
+                    NewMarine = Instantiate(anarg, spawnPoint, Quaternion.identity);
                     NewMarine.name = "Anarg";
                     unitList.AddToList(NewMarine);
                     break;
                 case 3:  //Tazok
-                    NewMarine = Instantiate(tazok, spawnPoint, Quaternion.identity) as GameObject;
+                    NewMarine = Instantiate(tazok, spawnPoint, Quaternion.identity);
                     NewMarine.name = "Tazok";
                     unitList.AddToList(NewMarine);
                     break;
                 case 4:  //Gesen
-                    NewMarine = Instantiate(gesen, spawnPoint, Quaternion.identity) as GameObject;
+                    NewMarine = Instantiate(gesen, spawnPoint, Quaternion.identity);
                     NewMarine.name = "Gesen";
                     unitList.AddToList(NewMarine);
                     break;

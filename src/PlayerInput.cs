@@ -22,7 +22,7 @@ public class PlayerInput : MonoBehaviour
     [SerializeField] private GameObject testDisableTyObj;
     private TestDisableTyranids testDisableTy;
     [SerializeField] private GameObject testDisableMarineObj;
-    private TestDisableMarines testDisableNMarine;
+    private TestDisableMarines testDisableMarine;
     [SerializeField] private GameObject numSelObj;
     private NumberSelection numSel;
     [SerializeField] private GameObject hideUIObj;
@@ -69,7 +69,7 @@ public class PlayerInput : MonoBehaviour
         highlightInter = highlightInterObj.GetComponent<HighlightInteractable>();
         pauseInput = pauseObj.GetComponent<PauseGameInput>();
         testDisableTy = testDisableTyObj.GetComponent<TestDisableTyranids>();
-        testDisableNMarine = testDisableMarineObj.GetComponent<TestDisableMarines>();
+        testDisableMarine = testDisableMarineObj.GetComponent<TestDisableMarines>();
         numSel = numSelObj.GetComponent<NumberSelection>();
         hideUI = hideUIObj.GetComponent<HideUIElements>();
         nartheciumInput = nartheciumObj.GetComponent <NartheciumInput>();

@@ -12,8 +12,8 @@ public class CenterOnMarine : MonoBehaviour
         // object, not the marine itself.
         GameObject marine = profile.GetComponent<Profile>().GetOwner();
         // The z of -10 keeps the camera behind the 2D scene plane while x and y match the marine.
-        Vector3 newVector = new Vector3(0f, 0f, -10f);
-        Vector3 cameraMove = marine.transform.position + newVector;
+        Vector3 cameraDepth = new Vector3(0f, 0f, -10f);
+        Vector3 cameraMove = marine.transform.position + cameraDepth;
         center.Raise(cameraMove);
     }
 }

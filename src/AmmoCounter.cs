@@ -51,7 +51,7 @@ public class AmmoCounter : MonoBehaviour
         //forces count of 1 on other buttons, since they can't see the event data
         if (unitsSelected.gameObjectList.Count == 1)
         {
-            Loadout llv = unitsSelected.gameObjectList[0].GetComponentInChildren<Loadout>();
+            Loadout loadout = unitsSelected.gameObjectList[0].GetComponentInChildren<Loadout>();
 
             int ammoValue = 0;
             bool weaponCheck = false;
@@ -61,55 +61,55 @@ public class AmmoCounter : MonoBehaviour
             switch (transform.parent.gameObject.name)
             {
                 case "Rifle Button":
-                    weaponCheck = llv.DoYouHaveThisWeapon("Rifle");
+                    weaponCheck = loadout.DoYouHaveThisWeapon("Rifle");
                     if (!weaponCheck)
                     {
                         break;
                     }
-                    ammoValue = llv.RifleAmmo();
+                    ammoValue = loadout.RifleAmmo();
                     break;
 
                 case "Pistol Button":
-                    weaponCheck = llv.DoYouHaveThisWeapon("Pistol");
+                    weaponCheck = loadout.DoYouHaveThisWeapon("Pistol");
                     if (!weaponCheck)
                     {
                         break;
                     }
-                    ammoValue = llv.PistolAmmo();
+                    ammoValue = loadout.PistolAmmo();
                     break;
 
                 case "Weapon Option 1 Button":
-                    weaponCheck = llv.DoYouHaveThisWeapon("WO1");
+                    weaponCheck = loadout.DoYouHaveThisWeapon("WO1");
                     if (!weaponCheck)
                     {
                         break;
                     }
-                    ammoValue = llv.WO1Ammo();
+                    ammoValue = loadout.WO1Ammo();
                     break;
 
                 case "Weapon Option 2 Button":
-                    weaponCheck = llv.DoYouHaveThisWeapon("WO2");
+                    weaponCheck = loadout.DoYouHaveThisWeapon("WO2");
                     if (!weaponCheck)
                     {
                         break;
                     }
-                    ammoValue = llv.WO2Ammo();
+                    ammoValue = loadout.WO2Ammo();
                     break;
 
                 case "Weapon Option 3 Button":
-                    weaponCheck = llv.DoYouHaveThisWeapon("WO3");
+                    weaponCheck = loadout.DoYouHaveThisWeapon("WO3");
                     if (!weaponCheck)
                     {
                         break;
                     }
-                    ammoValue = llv.WO3Ammo();
+                    ammoValue = loadout.WO3Ammo();
                     break;
 
                 case "Grenade Button":
-                    weaponCheck = llv.DoYouHaveThisWeapon("Grenade");
+                    weaponCheck = loadout.DoYouHaveThisWeapon("Grenade");
                     if (weaponCheck)
                     {
-                        ammoValue = llv.GrenadeAmmo();
+                        ammoValue = loadout.GrenadeAmmo();
                     }
                     break;
 

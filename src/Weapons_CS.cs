@@ -21,7 +21,7 @@ public class Weapons_CS : MonoBehaviour
 
             GameObject weaponObj = child.gameObject;
 
-            WeaponSpriteFinder(marine, weaponObj);
+            UpdateWeaponRow(marine, weaponObj);
         }
 
     }
@@ -30,8 +30,7 @@ public class Weapons_CS : MonoBehaviour
     /// Each row needs a TextMeshProUGUI on itself for the name. Its children must come in this
     /// order: 0 image, 1 cooldown text, 2 damage/AP text, 3 crit text.
     /// </summary>
-    private void WeaponSpriteFinder(GameObject marine, GameObject weaponObj)
-    //This function sets the weapon's image, name and stat texts for the matching loadout slot.
+    private void UpdateWeaponRow(GameObject marine, GameObject weaponObj)
     {
         TextMeshProUGUI weaponName = weaponObj.GetComponent<TextMeshProUGUI>();
         Image weaponImage = weaponObj.transform.GetChild(0).gameObject.GetComponent<Image>();

@@ -85,7 +85,7 @@ public class CharacterSheet : MonoBehaviour
         int uiLayer = LayerMask.NameToLayer("UI");
 
         // Apply to all children
-        SetLayerUI(transform, uiLayer);
+        SetLayer(transform, uiLayer);
 
         // GetComponentsInChildren skips inactive children, so those keep their current enabled
         // state.
@@ -149,13 +149,13 @@ public class CharacterSheet : MonoBehaviour
         }
     }
 
-    private void SetLayerUI(Transform objTransform, int targetLayer)
+    private void SetLayer(Transform objTransform, int targetLayer)
     {
         objTransform.gameObject.layer = targetLayer;
 
         foreach (Transform child in objTransform)
         {
-            SetLayerUI(child, targetLayer);
+            SetLayer(child, targetLayer);
         }
     }
 
@@ -165,9 +165,7 @@ public class CharacterSheet : MonoBehaviour
 
         foreach (Transform child in objTransform)
         {
-            // SetLayerUI just assigns whatever layer it is given, so the whole subtree ends up on
-            // Ignore Raycast.
-            SetLayerUI(child, targetLayer);
+            SetLayer(child, targetLayer);
         }
     }
 }

@@ -11,8 +11,8 @@ public class Lore_CS : MonoBehaviour
     public void UpdateLoreCS(GameObject marine)
     {
         // Lore is keyed by GameObject name plus "CS", so "Anarg" looks up "AnargCS".
-        string marineName = marine.name + "CS";
-        LoreData loreData = loreManager.Get(marineName);
+        string loreKey = marine.name + "CS";
+        LoreData loreData = loreManager.Get(loreKey);
         textMesh.text = loreData.Description;
     }
 }

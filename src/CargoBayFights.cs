@@ -122,7 +122,7 @@ public class CargoBayFights : MonoBehaviour
                 // The integer overload excludes the upper bound, so only children 0 to 2 are
                 // picked.
                 var randInt = Random.Range(0, 3);
-                var spawnPoint = transform.gameObject.transform.GetChild(randInt).gameObject;
+                var spawnPoint = transform.GetChild(randInt).gameObject;
                 pool.SpawnTyranid(1, spawnPoint);
                 counter++;
                 yield return new WaitForSeconds(3);
@@ -146,7 +146,7 @@ public class CargoBayFights : MonoBehaviour
             {
                 // Picks child 3 or 4 only.
                 var randInt = Random.Range(3, 5);
-                var spawnPoint = transform.gameObject.transform.GetChild(randInt).gameObject;
+                var spawnPoint = transform.GetChild(randInt).gameObject;
                 pool.SpawnTyranid(1, spawnPoint);
                 counter++;
                 yield return new WaitForSeconds(3);
@@ -192,7 +192,7 @@ public class CargoBayFights : MonoBehaviour
             if (tyranidList.gameObjectList.Count < 10)
             {
                 var randInt = Random.Range(0, 3);
-                var spawnPoint = transform.gameObject.transform.GetChild(randInt).gameObject;
+                var spawnPoint = transform.GetChild(randInt).gameObject;
                 var randNum = Random.Range(1, 3);
                 pool.SpawnTyranid(randNum, spawnPoint);
                 counter++;
@@ -224,7 +224,7 @@ public class CargoBayFights : MonoBehaviour
             if (tyranidList.gameObjectList.Count < 10)
             {
                 var randInt = Random.Range(3, 5);
-                var spawnPoint = transform.gameObject.transform.GetChild(randInt).gameObject;
+                var spawnPoint = transform.GetChild(randInt).gameObject;
                 var randNum = Random.Range(1, 3);
                 pool.SpawnTyranid(randNum, spawnPoint);
                 yield return new WaitForSeconds(3f);
@@ -284,7 +284,7 @@ public class CargoBayFights : MonoBehaviour
             {
                 // Any of the five spawn children, 0 to 4.
                 var randInt = Random.Range(0, 5);
-                var spawnPoint = transform.gameObject.transform.GetChild(randInt).gameObject;
+                var spawnPoint = transform.GetChild(randInt).gameObject;
                 var randNum = Random.Range(1, 3);
                 pool.SpawnTyranid(randNum, spawnPoint);
                 count++;

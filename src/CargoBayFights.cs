@@ -82,12 +82,12 @@ public class CargoBayFights : MonoBehaviour
         }
     }
 
-    private IEnumerator EncounterStart(string name, GameObject interlocutor)
+    private IEnumerator EncounterStart(string key, GameObject interlocutor)
     {
         //wait out dialogue if it's still open
         yield return new WaitWhile(() => gameStates.GetDialogue());
 
-        switch (name)
+        switch (key)
         {
             case "CBtoER2":
                 StartCoroutine(CBtoER2(interlocutor));

@@ -176,9 +176,9 @@ public class CargoBayFights : MonoBehaviour
     {
         explodeGE.Raise(interlocutor);
         // Fetched before deactivating, so the door's sight blocker can be hidden along with it.
-        var door = interlocutor.GetComponent<Doors>().GetSightBlocker();
+        var sightBlocker = interlocutor.GetComponent<Doors>().GetSightBlocker();
         interlocutor.SetActive(false);
-        door.SetActive(false);
+        sightBlocker.SetActive(false);
         pool.SpawnTyranid(1, sp3Center);
         pool.SpawnTyranid(1, sp2NW);
         pool.SpawnTyranid(2, sp1SW);

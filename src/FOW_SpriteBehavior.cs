@@ -11,11 +11,10 @@ public class FOW_SpriteBehavior : MonoBehaviour
     {
         if (collision.gameObject.CompareTag("Marine FOV"))
         {
-            var fog = gameObject;
-            Color color = fog.GetComponent<SpriteRenderer>().color;
+            Color color = GetComponent<SpriteRenderer>().color;
             color.a = 0.05f;
-            fog.GetComponent<SpriteRenderer>().color = color;
-            fog.GetComponent<BoxCollider2D>().enabled = false;
+            GetComponent<SpriteRenderer>().color = color;
+            GetComponent<BoxCollider2D>().enabled = false;
         }
         
     }

@@ -12,11 +12,11 @@ public class GrenadeDraw_GE : ScriptableObject
     /// Sends the position to listeners from last to first, so a listener that removes itself
     /// mid-raise does not cause another to be missed.
     /// </summary>
-    public void Raise(Vector3 marineLos)
+    public void Raise(Vector3 mouseLoc)
     {
         for (int i = listeners.Count - 1; i >= 0; i--)
         {
-            listeners[i].OnEventRaised(marineLos);
+            listeners[i].OnEventRaised(mouseLoc);
         }
     }
 

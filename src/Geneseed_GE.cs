@@ -10,14 +10,14 @@ public class Geneseed_GE : ScriptableObject
 
 
     /// <summary>
-    /// Passes the marine to each listener, newest registration first. A listener may unregister
+    /// Passes the body to each listener, newest registration first. A listener may unregister
     /// itself mid-loop without causing another to be skipped.
     /// </summary>
-    public void Raise(GameObject marine)
+    public void Raise(GameObject body)
     {
         for (int i = listeners.Count - 1; i >= 0; i--)
         {
-            listeners[i].OnEventRaised(marine);
+            listeners[i].OnEventRaised(body);
         }
     }
 

@@ -21,10 +21,10 @@ public class Geneseed_GE_Listener : MonoBehaviour
     }
 
     /// <summary>
-    /// Forwards the marine unchanged.
+    /// Forwards the body unchanged.
     /// </summary>
-    public void OnEventRaised(GameObject marine)
+    public void OnEventRaised(GameObject body)
     {
-        geneseedResponse.Invoke(marine);
+        geneseedResponse.Invoke(body);
     }
 }

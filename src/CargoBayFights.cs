@@ -82,12 +82,12 @@ public class CargoBayFights : MonoBehaviour
         }
     }
 
-    private IEnumerator EncounterStart(string name, GameObject interlocutor)
+    private IEnumerator EncounterStart(string key, GameObject interlocutor)
     {
         //wait out dialogue if it's still open
         yield return new WaitWhile(() => gameStates.GetDialogue());
 
-        switch (name)
+        switch (key)
         {
             case "CBtoER2":
                 StartCoroutine(CBtoER2(interlocutor));
@@ -122,7 +122,7 @@ public class CargoBayFights : MonoBehaviour
                 // The integer overload excludes the upper bound, so only children 0 to 2 are
                 // picked.
                 var randInt = Random.Range(0, 3);
-                var spawnPoint = transform.gameObject.transform.GetChild(randInt).gameObject;
+                var spawnPoint = transform.GetChild(randInt).gameObject;
                 pool.SpawnTyranid(1, spawnPoint);
                 counter++;
                 yield return new WaitForSeconds(3);
@@ -146,7 +146,7 @@ public class CargoBayFights : MonoBehaviour
             {
                 // Picks child 3 or 4 only.
                 var randInt = Random.Range(3, 5);
-                var spawnPoint = transform.gameObject.transform.GetChild(randInt).gameObject;
+                var spawnPoint = transform.GetChild(randInt).gameObject;
                 pool.SpawnTyranid(1, spawnPoint);
                 counter++;
                 yield return new WaitForSeconds(3);
@@ -176,9 +176,9 @@ public class CargoBayFights : MonoBehaviour
     {
         explodeGE.Raise(interlocutor);
         // Fetched before deactivating, so the door's sight blocker can be hidden along with it.
-        var door = interlocutor.GetComponent<Doors>().GetSightBlocker();
+        var sightBlocker = interlocutor.GetComponent<Doors>().GetSightBlocker();
         interlocutor.SetActive(false);
-        door.SetActive(false);
+        sightBlocker.SetActive(false);
         pool.SpawnTyranid(1, sp3Center);
         pool.SpawnTyranid(1, sp2NW);
         pool.SpawnTyranid(2, sp1SW);
@@ -192,7 +192,7 @@ public class CargoBayFights : MonoBehaviour
             if (tyranidList.gameObjectList.Count < 10)
             {
                 var randInt = Random.Range(0, 3);
-                var spawnPoint = transform.gameObject.transform.GetChild(randInt).gameObject;
+                var spawnPoint = transform.GetChild(randInt).gameObject;
                 var randNum = Random.Range(1, 3);
                 pool.SpawnTyranid(randNum, spawnPoint);
                 counter++;
@@ -224,7 +224,7 @@ public class CargoBayFights : MonoBehaviour
             if (tyranidList.gameObjectList.Count < 10)
             {
                 var randInt = Random.Range(3, 5);
-                var spawnPoint = transform.gameObject.transform.GetChild(randInt).gameObject;
+                var spawnPoint = transform.GetChild(randInt).gameObject;
                 var randNum = Random.Range(1, 3);
                 pool.SpawnTyranid(randNum, spawnPoint);
                 yield return new WaitForSeconds(3f);
@@ -284,7 +284,7 @@ public class CargoBayFights : MonoBehaviour
             {
                 // Any of the five spawn children, 0 to 4.
                 var randInt = Random.Range(0, 5);
-                var spawnPoint = transform.gameObject.transform.GetChild(randInt).gameObject;
+                var spawnPoint = transform.GetChild(randInt).gameObject;
                 var randNum = Random.Range(1, 3);
                 pool.SpawnTyranid(randNum, spawnPoint);
                 count++;

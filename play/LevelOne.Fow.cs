@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Fog of war (issue 16). FirstLevelLoad lays the fog tiles under "Cargo Bay FOW", which FOW_BuilderSO finds by name, so
+/// Fog of war. FirstLevelLoad lays the fog tiles under "Cargo Bay FOW", which FOW_BuilderSO finds by name, so
 /// the level render is active from the start; its art ("Cargo Bay") starts off and TurnOnLevelRender, raised once every
 /// tile exists, turns it on. The mesh fog and FogOfWarAdjuster are not in Level One: nothing in the scene refers to them.
 /// </summary>
